@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Only 0 means success; every other value names a kind of failure.
+/// </summary>
+public enum GADInAppResolution {
+	
+	RESOLUTION_SUCCESS			= 0,
+	RESOLUTION_FAILURE 			= 1,
+	RESOLUTION_INVALID_PRODUCT	= 2,
+	RESOLUTION_CANCELLED		= 3,
+	
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class snakeCollider : MonoBehaviour {
+
+
+
+	public GameObject parent;
+	
+	void Start () {
+
+	}
+
+	void Update () {
+	
+
+	}
+}
