@@ -28,8 +28,8 @@ public class ScorpionController : MonoBehaviour {
 
   void Update()
   {
-    // Any moving rock under this enemy is forced to move along X; a rock with no_move stays still.
-    if (transform.gameObject.transform.GetComponent<RockBehaviour>().cuurMovement != RockBase.Movement.no_move)
+    // Any moving rock under this enemy is forced to move along X; a rock with None stays still.
+    if (transform.gameObject.transform.GetComponent<RockBehaviour>().cuurMovement != RockBase.Movement.None)
     {
       transform.gameObject.transform.GetComponent<RockBehaviour>().cuurMovement = RockBase.Movement.MoveX;
     }

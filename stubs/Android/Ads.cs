@@ -1,0 +1,22 @@
+// Stand-in for the Android plug-in's interstitial ads: loading and showing are written to the
+// player log.
+using UnityEngine;
+
+public class AndroidInterstitialAd : SA_Singleton<AndroidInterstitialAd>
+{
+	public bool isLoaded { get; private set; }
+	public int shownCount { get; private set; }
+
+	public void Load()
+	{
+		isLoaded = true;
+		Debug.Log("Ads: interstitial loaded");
+	}
+
+	public void Show()
+	{
+		shownCount++;
+		isLoaded = false;
+		Debug.Log("Ads: interstitial shown");
+	}
+}

@@ -1,0 +1,142 @@
+// Stand-in for the Unity engine's built-in components the scripts use: Rigidbody, the colliders,
+// Camera, Animation, AudioSource and the particle emitter. Nothing is drawn or heard; clips are
+// blank placeholders that last PlaceholderClipLength seconds.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public bool isKinematic;
+		public bool useGravity = true;
+		public float mass = 1f;
+
+		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+		public void AddForce(Vector3 force, ForceMode mode)
+		{
+			switch (mode)
+			{
+			case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime; break;
+			case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
+			case ForceMode.Impulse: velocity += force / mass; break;
+			default: velocity += force; break;
+			}
+		}
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+		public Rigidbody attachedRigidbody
+		{
+			get
+			{
+				for (Transform t = transform; t != null; t = t.parent)
+				{
+					Rigidbody r = t.GetComponent<Rigidbody>();
+					if (r != null) return r;
+				}
+				return null;
+			}
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 size = Vector3.one;
+		public Vector3 center;
+	}
+
+	public class SphereCollider : Collider
+	{
+		public float radius = 0.5f;
+		public Vector3 center;
+	}
+
+	/// <summary>Its placeholder mesh is a unit cube.</summary>
+	public class MeshCollider : Collider { }
+
+	public class Collision
+	{
+		public Collider collider { get; internal set; }
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+
+		public Collision(Collider collider) { this.collider = collider; }
+	}
+
+	public struct RaycastHit
+	{
+		public Collider collider { get; internal set; }
+		public Vector3 point { get; internal set; }
+		public float distance { get; internal set; }
+		public Transform transform { get { return collider == null ? null : collider.transform; } }
+		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
+	}
+
+	public class Camera : Behaviour
+	{
+		public float depth;
+		public float orthographicSize = 1f;
+
+		/// <summary>Maps a screen point into the camera's plane and points along its forward axis.</summary>
+		public Ray ScreenPointToRay(Vector3 screenPoint)
+		{
+			float scale = orthographicSize * 2f / Screen.height;
+			Vector3 local = new Vector3((screenPoint.x - Screen.width / 2f) * scale, (screenPoint.y - Screen.height / 2f) * scale, 0f);
+			return new Ray(transform.position + transform.rotation * local, transform.forward);
+		}
+	}
+
+	public class AudioClip : Object { }
+
+	public class AudioSource : Behaviour
+	{
+		public const float PlaceholderClipLength = 1f;
+
+		public bool mute;
+		public bool loop;
+		public float volume = 1f;
+		public AudioClip clip;
+		float playedAt = float.NegativeInfinity;
+
+		public void Play() { playedAt = Time.time; }
+		public void Stop() { playedAt = float.NegativeInfinity; }
+		public bool isPlaying { get { return loop ? playedAt > float.NegativeInfinity : Time.time - playedAt < PlaceholderClipLength; } }
+	}
+
+	/// <summary>Legacy animation: the last clip played runs for the placeholder length.</summary>
+	public class Animation : Behaviour
+	{
+		public const float PlaceholderClipLength = 1f;
+
+		string current;
+		float playedAt;
+
+		public bool Play(string clip)
+		{
+			current = clip;
+			playedAt = Time.time;
+			return true;
+		}
+		public bool Play() { return Play(current ?? "default"); }
+		public bool IsPlaying(string clip) { return current == clip && Time.time - playedAt < PlaceholderClipLength; }
+		public bool isPlaying { get { return current != null && Time.time - playedAt < PlaceholderClipLength; } }
+		public string clipPlaying { get { return current; } }
+	}
+
+	public class EllipsoidParticleEmitter : Component
+	{
+		public bool emit = true;
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+	}
+}
