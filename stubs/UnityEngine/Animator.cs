@@ -33,6 +33,11 @@ namespace UnityEngine
 		public void SetTrigger(string name) { bools[name] = true; }
 		public void ResetTrigger(string name) { bools[name] = false; }
 
+		/// <summary>Advances every live animator's controller (after Update).</summary>
+		internal static void UpdateAll(float dt)
+		{
+		}
+
 		public bool IsInTransition(int layer) { return false; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo(); }
 

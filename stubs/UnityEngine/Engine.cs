@@ -36,9 +36,6 @@ namespace UnityEngine
 		static int pendingAsyncLevel;
 		static float fixedAccumulator;
 
-		/// <summary>Called after each FixedUpdate pass with the step length (the physics stand-in).</summary>
-		public static event Action<float> PhysicsStep;
-
 		/// <summary>Called when the game quits (Application.Quit).</summary>
 		public static event Action QuitRequested;
 
@@ -65,7 +62,6 @@ namespace UnityEngine
 			pendingAsync = null;
 			fixedAccumulator = 0f;
 			FrameCount = 0;
-			PhysicsStep = null;
 			QuitRequested = null;
 			QuitCalled = false;
 			Time.ResetClock();
@@ -300,11 +296,12 @@ namespace UnityEngine
 				fixedAccumulator -= Time.fixedDeltaTime;
 				Time.inFixedStep = true;
 				Broadcast("FixedUpdate");
-				if (PhysicsStep != null) PhysicsStep(Time.fixedDeltaTime);
+				Physics.Simulate(Time.fixedDeltaTime);
 				Time.inFixedStep = false;
 			}
 			RunStarts();
 			Broadcast("Update");
+			Animator.UpdateAll(Time.deltaTime);
 			StepCoroutines();
 			RunInvokes();
 			Broadcast("LateUpdate");

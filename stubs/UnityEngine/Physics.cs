@@ -16,6 +16,11 @@ namespace UnityEngine
 			return Raycast(ray.origin, ray.direction, out hit, maxDistance);
 		}
 
+		/// <summary>One fixed step: bodies move and contacts send their messages.</summary>
+		internal static void Simulate(float dt)
+		{
+		}
+
 		public static bool CheckSphere(Vector3 position, float radius, int layerMask)
 		{
 			return false;
