@@ -50,9 +50,11 @@ namespace UnityEngine
 			if (QuitRequested != null) QuitRequested();
 		}
 
-		/// <summary>Forgets every object, scene, coroutine and time, and the input, for a fresh start.</summary>
+		/// <summary>Destroys every object and forgets scenes, coroutines, time and input, for a fresh start.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects.ToArray())
+				if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
 			objects.Clear();
 			scenes.Clear();
 			coroutines.Clear();

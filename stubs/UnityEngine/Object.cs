@@ -255,7 +255,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		internal float started;
-		internal bool swapQueued;
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
 		public bool allowSceneActivation = true;
