@@ -27,8 +27,16 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// A collider is an axis-aligned box in world space: its shape's box, scaled and placed by its
+	/// transform (rotation ignored).
+	/// </summary>
 	public class Collider : Component
 	{
+		static int lastId;
+		/// <summary>Names a contact pair; readonly, so a copy made by Instantiate gets its own.</summary>
+		internal readonly int id = ++lastId;
+
 		public bool enabled = true;
 		public bool isTrigger;
 		public Rigidbody attachedRigidbody
@@ -43,18 +51,55 @@ namespace UnityEngine
 				return null;
 			}
 		}
+
+		/// <summary>The shape's centre and half size in the object's own space (a unit cube here).</summary>
+		internal virtual void LocalBox(out Vector3 center, out Vector3 half, out bool sphere)
+		{
+			center = Vector3.zero;
+			half = new Vector3(0.5f, 0.5f, 0.5f);
+			sphere = false;
+		}
+
+		/// <summary>The world box: centre = TransformPoint(center), half = half size × |lossyScale|.</summary>
+		internal void WorldBox(out Vector3 min, out Vector3 max)
+		{
+			Vector3 center, half;
+			bool sphere;
+			LocalBox(out center, out half, out sphere);
+			Vector3 s = transform.lossyScale;
+			s = new Vector3(Mathf.Abs(s.x), Mathf.Abs(s.y), Mathf.Abs(s.z));
+			if (sphere) half = Vector3.one * (half.x * Mathf.Max(s.x, Mathf.Max(s.y, s.z)));
+			else half = Vector3.Scale(half, s);
+			Vector3 c = transform.TransformPoint(center);
+			min = c - half;
+			max = c + half;
+		}
 	}
 
 	public class BoxCollider : Collider
 	{
 		public Vector3 size = Vector3.one;
 		public Vector3 center;
+
+		internal override void LocalBox(out Vector3 c, out Vector3 half, out bool sphere)
+		{
+			c = center;
+			half = size / 2f;
+			sphere = false;
+		}
 	}
 
 	public class SphereCollider : Collider
 	{
 		public float radius = 0.5f;
 		public Vector3 center;
+
+		internal override void LocalBox(out Vector3 c, out Vector3 half, out bool sphere)
+		{
+			c = center;
+			half = Vector3.one * Mathf.Abs(radius);
+			sphere = true;
+		}
 	}
 
 	/// <summary>Its placeholder mesh is a unit cube.</summary>
