@@ -768,7 +768,7 @@ public class LevelGenerator : MonoBehaviour
                 obstacle.transform.localPosition = new Vector3(GetRandomLane(), 1.2f, prevDistance + 4 + 2);
             }
         }
-        else if ((selectedLvl >= 6 && selectedLvl <= 8 ) || (selectedLvl == 10) || (selectedLvl == 34))        //Wall ON the path
+        else if ((selectedLvl >= 6 && selectedLvl <= 10 ) || (selectedLvl == 34))        //Wall ON the path
         {
             if (selectedLvl == 34)
             {

@@ -33,6 +33,7 @@ public class SpillRockBahaviour : MonoBehaviour {
 
 		yield return new WaitForSeconds (5);
 		GetComponent<Animation>().Play ("Explore");
+		Instantiate (BombSpawnPrefab, BomsSpawnPos.transform.position, Quaternion.identity);
 		// Restarts the delay, so the loop runs for as long as the object is active.
 		SpillAnim ();
 	}

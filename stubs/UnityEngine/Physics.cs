@@ -155,7 +155,7 @@ namespace UnityEngine
 				}
 				if (top > float.NegativeInfinity)
 				{
-					delta.y = top - min.y;
+					delta.y = top - min.y + 1e-5f; // a hair above, as a contact offset keeps it, never below by rounding
 					body.velocity.y = 0f;
 				}
 			}

@@ -1,0 +1,183 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 12 (hazards) through the host's GameScene and HazardPrefabs, then the rules it rests on: which
+/// levels pool and place which hazards, and which hits only knock the player back.
+/// </summary>
+public class HazardTests : EngineTest
+{
+	HostGame game;
+
+	static PlayerController P { get { return PlayerController.instance; } }
+	static Transform Course { get { return GameObject.Find("Course").transform; } }
+
+	/// <summary>Opens GameScene at a level, closes its start screen and jumps onto rock 1.</summary>
+	void OnRockOne(int level)
+	{
+		game = new HostGame();
+		game.Start();
+		PlayerPrefs.SetInt("SelectedLevel", level);
+		PlayerPrefs.SetInt("LevelNumber", level);
+		Engine.LoadNow(3);
+		Do("wait 0.2", "click UIManager TapToPlay", "wait 0.3", "tap 640 300", "wait 1.8");
+		Assert.Equal("JumpPoint", P.transform.parent.name);
+	}
+
+	string Do(params string[] lines)
+	{
+		string output = "";
+		foreach (string line in lines) output = game.Execute(line);
+		return output;
+	}
+
+	/// <summary>The first placed hazard of that name, held still at a local position on the course.</summary>
+	static GameObject Put(string name, float x, float y, float z)
+	{
+		foreach (Transform t in Course)
+			if (t.name == name)
+			{
+				t.localPosition = new Vector3(x, y, z);
+				RockBehaviour rock = t.GetComponent<RockBehaviour>();
+				if (rock != null) rock.cuurMovement = RockBase.Movement.None;
+				return t.gameObject;
+			}
+		throw new Xunit.Sdk.XunitException("no placed " + name);
+	}
+
+	[Fact]
+	public void SnakeStrikeKnocksThePlayerOffHisRockAndAsksToSaveHim()
+	{
+		OnRockOne(14);
+		// He tilts his rock into the right lane, and a snake rock waits two ahead of him there.
+		Do("tilt 0.5");
+		for (int i = 0; i < 300 && P.transform.position.x < 1.5f; i++) game.Frame();
+		Do("tilt 0", "wait 1");
+		Assert.InRange(P.transform.position.x, 1.5f, 7f);
+		float x = P.transform.position.x, z = P.transform.position.z;
+		Put("Snake_Rock_1(Clone)", x, 1.11f, 6f);
+		for (int i = 0; i < 240 && P.transform.parent != null; i++) game.Frame();
+
+		// The strike puts him 1 back at the lane's centre (x 0, the rock's local place), off his rock.
+		Assert.Null(P.transform.parent);
+		Assert.Equal(z - 1f, P.transform.position.z, 3);
+		Assert.Equal(0f, P.transform.position.x, 3);
+		Do("wait 3");
+		Assert.True(UIManager.Instance.isSaveme);
+		Assert.Contains("animator UI Root/SaveMe: SaveMeAnim", Do("show"));
+	}
+
+	[Fact]
+	public void EachLevelPoolsAndPlacesOnlyItsHazards()
+	{
+		var expected = new Dictionary<int, string>
+		{
+			{ 1, "" },
+			{ 7, "WallRock1 24" },
+			{ 9, "Scorpion 21" },
+			{ 14, "Snake_Rock_1 10" },
+			{ 23, "SpillRocks_Animation_02 12, Bomb 61" },
+			{ 30, "Axe 25, Scorpion 21" },
+			{ 31, "FireRock 25, Snake_Rock_1 10" },
+		};
+		string[] kinds = { "WallRock1", "Axe", "FireRock", "Snake_Rock_1", "SpillRocks_Animation_02", "Scorpion", "Bomb" };
+		foreach (KeyValuePair<int, string> level in expected)
+		{
+			Engine.Reset();
+			UnityEngine.Random.InitState(7);
+			game = new HostGame();
+			game.Start();
+			PlayerPrefs.SetInt("SelectedLevel", level.Key);
+			Engine.LoadNow(3);
+			Do("wait 0.5");
+			var pooled = new List<string>();
+			var placed = new HashSet<string>();
+			foreach (string kind in kinds)
+			{
+				int n = 0;
+				foreach (GameObject go in Engine.Objects())
+					if (go.name == kind + "(Clone)")
+					{
+						n++;
+						if (go.transform.parent == Course) placed.Add(kind);
+					}
+				if (n > 0) pooled.Add(kind + " " + n);
+			}
+			Assert.Equal(level.Value, string.Join(", ", pooled));
+			// Every pooled kind but the bombs (the spill rocks drop those) is placed on the course.
+			foreach (string kind in kinds)
+				if (kind != "Bomb") Assert.True(level.Value.Contains(kind + " ") == placed.Contains(kind), "level " + level.Key + " " + kind);
+		}
+	}
+
+	[Fact]
+	public void WallAndFireKnockThePlayerBackWithoutAskingToSaveHim()
+	{
+		OnRockOne(34);
+		// Rock 2 is in his lane, and a wall stands still between the two.
+		GameObject rock2 = LevelGenerator.instance.SpawnedRockList[1];
+		rock2.transform.localPosition = new Vector3(0f, 0f, 8f);
+		rock2.GetComponent<RockBehaviour>().cuurMovement = RockBase.Movement.None;
+		Put("WallRock1(Clone)", 0f, 0.65f, 6f);
+		Do("tap 640 300", "wait 0.4");
+		Assert.True(P.isHitWall);
+		Assert.True(P.playerAnim.GetBool("backFall"));
+		Assert.True(GameObject.Find("IngameSoundManager/wallRockSound").GetComponent<AudioSource>().isPlaying);
+		Do("wait 1.6");
+		Assert.Equal("2/", UIManager.Instance.CurrentRockNum.text.Substring(0, 2));
+
+		// A fire rock ahead burns him when its firing cubes stretch out toward his rock.
+		Put("FireRock(Clone)", 0f, 1.1f, 10f);
+		bool burned = false;
+		for (int i = 0; i < 240 && !burned; i++)
+		{
+			game.Frame();
+			burned = P.playerAnim.GetBool("backFall");
+		}
+		Assert.True(burned);
+		Assert.Contains("Fire Burned", PlayerLog);
+		Do("wait 2");
+		Assert.False(UIManager.Instance.isSaveme);
+		Assert.Equal("JumpPoint", P.transform.parent.name);
+	}
+
+	[Fact]
+	public void SpillRockDropsABombThatBlastsWhoIsWithinItsReach()
+	{
+		OnRockOne(23);
+		GameObject spill = Put("SpillRocks_Animation_02(Clone)", 0f, 1.2f, 6f);
+		// Its spill comes 5 s after it was placed; the bomb lands on rock 1 and goes off 2 s later.
+		GameObject bomb = null;
+		for (int i = 0; i < 360 && bomb == null; i++)
+		{
+			game.Frame();
+			foreach (GameObject go in Engine.Objects())
+				if (go.name == "Bomb(Clone)" && go.transform.parent == null && (go.transform.position - spill.transform.position).magnitude < 3f) bomb = go;
+		}
+		Assert.NotNull(bomb);
+		Assert.True(spill.GetComponent<Animation>().IsPlaying("Explore"));
+		Assert.False(bomb.transform.GetChild(0).gameObject.activeSelf);
+		bool knocked = false;
+		for (int i = 0; i < 160 && bomb.activeSelf; i++)
+		{
+			game.Frame();
+			knocked |= P.playerAnim.GetBool("backFall");
+		}
+		Assert.True(knocked);
+		Assert.False(bomb.activeSelf);
+		Assert.Equal("inactiveBombs", bomb.transform.parent.name);
+		Assert.Equal(0.2f, bomb.GetComponent<SphereCollider>().radius);
+		Assert.False(UIManager.Instance.isSaveme);
+
+		// Moved 3 to the side, he is out of the next bomb's reach.
+		spill.transform.localPosition = new Vector3(3f, 1.2f, 6f);
+		knocked = false;
+		for (int i = 0; i < 420; i++)
+		{
+			game.Frame();
+			knocked |= P.playerAnim.GetBool("backFall");
+		}
+		Assert.False(knocked);
+	}
+}
