@@ -239,9 +239,4 @@ public static class GameScene
 		Add<Animator>(g);
 		return gem;
 	}
-
-	static void Set(object target, string field, object value)
-	{
-		target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).SetValue(target, value);
-	}
 }

@@ -20,7 +20,7 @@ public static class MenuScenes
 			UISprite panel = Sprite("Panel" + (i + 1), comic, "comic_" + (i + 1));
 			panel.alpha = i == 0 ? 1f : 0f;
 			TweenAlpha fade = Add<TweenAlpha>(panel.gameObject, t => { t.from = 0f; t.to = 1f; t.duration = 1f; });
-			typeof(MainMenuManager).GetField(fields[i], System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(manager, fade);
+			Set(manager, fields[i], fade);
 		}
 	}
 

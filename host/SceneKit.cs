@@ -1,5 +1,6 @@
 // Helpers the scene builders share: objects by name under a parent, components with their fields set.
 using System;
+using System.Reflection;
 using UnityEngine;
 
 public static class SceneKit
@@ -47,6 +48,12 @@ public static class SceneKit
 	public static AudioSource Sound(string name, GameObject parent)
 	{
 		return Add<AudioSource>(Obj(name, parent));
+	}
+
+	/// <summary>Sets a serialized field, private ones too, as the scene file does.</summary>
+	public static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
 	}
 
 	/// <summary>The "multi-touch check" blocker: an object whose BoxCollider starts disabled.</summary>
