@@ -113,7 +113,7 @@ public class HostGame
 
 	static Touch MakeTouch(float x, float y, Vector2 delta, TouchPhase phase)
 	{
-		return new Touch { position = new Vector2(x, y), deltaPosition = delta, deltaTime = FrameTime, phase = phase, tapCount = 1 };
+		return new Touch { position = new Vector2(x, y), deltaPosition = delta, deltaTime = FrameTime, phase = phase };
 	}
 
 	void TouchFrame(Touch t)

@@ -4,11 +4,8 @@ using UnityEngine;
 
 public class AndroidGoogleAnalytics : SA_Singleton<AndroidGoogleAnalytics>
 {
-	public bool isTracking { get; private set; }
-
 	public void StartTracking()
 	{
-		isTracking = true;
 		Debug.Log("Analytics: start tracking");
 	}
 

@@ -14,11 +14,6 @@ public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 		Debug.Log("Play Games: sign in");
 		current = GPConnectionState.STATE_CONNECTED;
 	}
-
-	public void Disconnect()
-	{
-		current = GPConnectionState.STATE_DISCONNECTED;
-	}
 }
 
 public class GooglePlayManager : SA_Singleton<GooglePlayManager>

@@ -7,7 +7,6 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		public int nameHash;
-		public int fullPathHash { get { return nameHash; } }
 		public bool IsName(string name) { return Animator.StringToHash(name) == nameHash || Animator.StringToHash("Base Layer." + name) == nameHash; }
 	}
 
@@ -83,10 +82,8 @@ namespace UnityEngine
 
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
 		public void SetBool(string name, bool value) { bools[name] = value; triggers.Remove(name); }
-		public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public void SetTrigger(string name) { bools[name] = true; triggers.Add(name); }
-		public void ResetTrigger(string name) { bools[name] = false; triggers.Remove(name); }
 
 		/// <summary>Starts over at the default state when the controller has changed.</summary>
 		void Sync()

@@ -1,29 +1,21 @@
 // Stand-in for the Unity engine's built-in components the scripts use: Rigidbody, the colliders,
 // Camera, Animation, AudioSource and the particle emitter. Nothing is drawn or heard; clips are
 // blank placeholders that last PlaceholderClipLength seconds.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Impulse }
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
-		public bool useGravity = true;
-		public float mass = 1f;
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
-			switch (mode)
-			{
-			case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime; break;
-			case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-			case ForceMode.Impulse: velocity += force / mass; break;
-			default: velocity += force; break;
-			}
+			// Mass 1: a force acts over one fixed step, an impulse at once.
+			velocity += mode == ForceMode.Force ? force * Time.fixedDeltaTime : force;
 		}
 	}
 
@@ -138,20 +130,15 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioClip : Object { }
-
 	public class AudioSource : Behaviour
 	{
 		public const float PlaceholderClipLength = 1f;
 
 		public bool mute;
 		public bool loop;
-		public float volume = 1f;
-		public AudioClip clip;
 		float playedAt = float.NegativeInfinity;
 
 		public void Play() { playedAt = Time.time; }
-		public void Stop() { playedAt = float.NegativeInfinity; }
 		public bool isPlaying { get { return loop ? playedAt > float.NegativeInfinity : Time.time - playedAt < PlaceholderClipLength; } }
 	}
 
@@ -169,19 +156,11 @@ namespace UnityEngine
 			playedAt = Time.time;
 			return true;
 		}
-		public bool Play() { return Play(current ?? "default"); }
 		public bool IsPlaying(string clip) { return current == clip && Time.time - playedAt < PlaceholderClipLength; }
-		public bool isPlaying { get { return current != null && Time.time - playedAt < PlaceholderClipLength; } }
-		public string clipPlaying { get { return current; } }
 	}
 
 	public class EllipsoidParticleEmitter : Component
 	{
 		public bool emit = true;
-	}
-
-	public class Renderer : Component
-	{
-		public bool enabled = true;
 	}
 }

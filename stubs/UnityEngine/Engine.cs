@@ -39,14 +39,8 @@ namespace UnityEngine
 		/// <summary>Called when the game quits (Application.Quit).</summary>
 		public static event Action QuitRequested;
 
-		public static int FrameCount { get; private set; }
-
-		/// <summary>True once the game has called Application.Quit.</summary>
-		public static bool QuitCalled { get; private set; }
-
 		internal static void Quit()
 		{
-			QuitCalled = true;
 			if (QuitRequested != null) QuitRequested();
 		}
 
@@ -63,9 +57,7 @@ namespace UnityEngine
 			pendingLoad = -1;
 			pendingAsync = null;
 			fixedAccumulator = 0f;
-			FrameCount = 0;
 			QuitRequested = null;
-			QuitCalled = false;
 			Time.ResetClock();
 			Input.Reset();
 			Application.loadedLevel = -1;
@@ -289,7 +281,6 @@ namespace UnityEngine
 		/// <summary>Runs one frame of dt seconds of real time.</summary>
 		public static void Frame(float dt)
 		{
-			FrameCount++;
 			Time.BeginFrame(dt);
 			RunStarts();
 			fixedAccumulator += Time.deltaTime;
@@ -327,11 +318,6 @@ namespace UnityEngine
 			coroutines.Add(co);
 			Advance(co);
 			return co;
-		}
-
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
-		{
-			coroutines.RemoveAll(co => co.owner == owner && (name == null || co.methodName.Contains("<" + name + ">")));
 		}
 
 		static bool Ready(Coroutine co)
@@ -393,11 +379,6 @@ namespace UnityEngine
 		internal static void Invoke(MonoBehaviour owner, string method, float delay)
 		{
 			invokes.Add(new PendingInvoke { owner = owner, method = method, at = Time.time + delay });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner)
-		{
-			invokes.RemoveAll(i => i.owner == owner);
 		}
 
 		static void RunInvokes()
@@ -486,7 +467,7 @@ namespace UnityEngine
 			AsyncOperation op = pendingAsync;
 			if (op == null) return;
 			op.progress = Math.Min(0.9f, 0.9f * (Time.realtimeSinceStartup - op.started) / 0.5f);
-			if (op.progress < 0.9f || !op.allowSceneActivation) return;
+			if (op.progress < 0.9f) return;
 			pendingAsync = null;
 			LoadNow(pendingAsyncLevel);
 			op.progress = 1f;

@@ -18,12 +18,10 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public float deltaTime;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
 	public static class Input
@@ -39,7 +37,6 @@ namespace UnityEngine
 
 		public static Touch[] touches { get { return touchList; } }
 		public static int touchCount { get { return touchList.Length; } }
-		public static Touch GetTouch(int index) { return touchList[index]; }
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }

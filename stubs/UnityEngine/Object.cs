@@ -14,8 +14,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HideInInspector : Attribute { }
 
-	public enum HideFlags { None }
-
 	public class Object
 	{
 		internal bool destroyed;
@@ -50,7 +48,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object obj) { Engine.KeepOnLoad(obj); }
 
 		/// <summary>The first component of type T on an active object.</summary>
@@ -124,12 +121,6 @@ namespace UnityEngine
 				if (!c.destroyed && c is T) return c as T;
 			return null;
 		}
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components)
-				if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
-		}
 		public T[] GetComponents<T>() where T : class
 		{
 			List<T> found = new List<T>();
@@ -137,20 +128,6 @@ namespace UnityEngine
 				if (!c.destroyed && c is T) found.Add(c as T);
 			return found.ToArray();
 		}
-		public T GetComponentInChildren<T>() where T : class
-		{
-			T own = GetComponent<T>();
-			if (own != null) return own;
-			foreach (Transform child in transformComponent.children)
-			{
-				T found = child.gameObject.GetComponentInChildren<T>();
-				if (found != null) return found;
-			}
-			return null;
-		}
-
-		public bool CompareTag(string t) { return tag == t; }
-
 		/// <summary>Finds an active object by name, or by a path such as "Level3/Button".</summary>
 		public static GameObject Find(string name) { return Engine.Find(name); }
 
@@ -160,16 +137,6 @@ namespace UnityEngine
 				if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> found = new List<GameObject>();
-			foreach (GameObject go in Engine.Objects())
-				if (go.tag == tag && go.activeInHierarchy) found.Add(go);
-			return found.ToArray();
-		}
-
-		public void SendMessage(string method) { Engine.SendMessage(this, method, null); }
 	}
 
 	public class Component : Object
@@ -184,11 +151,7 @@ namespace UnityEngine
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T[] GetComponents<T>() where T : class { return owner.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() where T : class { return owner.GetComponentInChildren<T>(); }
-		public bool CompareTag(string t) { return owner.tag == t; }
-		public void SendMessage(string method) { owner.SendMessage(method); }
 	}
 
 	public class Behaviour : Component
@@ -218,11 +181,8 @@ namespace UnityEngine
 			MethodInfo m = Engine.FindMethod(GetType(), methodName, 0);
 			return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, null));
 		}
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }
-		public void CancelInvoke() { Engine.CancelInvoke(this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -239,7 +199,6 @@ namespace UnityEngine
 	{
 		internal readonly MonoBehaviour owner;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal readonly string methodName;
 		internal object waitingOn;
 		internal float resumeAt;
 		internal bool done;
@@ -248,7 +207,6 @@ namespace UnityEngine
 		{
 			this.owner = owner;
 			stack.Push(routine);
-			methodName = routine.GetType().Name;
 		}
 	}
 
@@ -257,6 +215,5 @@ namespace UnityEngine
 		internal float started;
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
-		public bool allowSceneActivation = true;
 	}
 }

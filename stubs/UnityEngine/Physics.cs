@@ -9,7 +9,6 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public const int DefaultRaycastLayers = -5;
-		public const int AllLayers = -1;
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
 		/// <summary>Boxes this close count as touching, so a body resting on a box keeps its contact.</summary>
@@ -125,7 +124,7 @@ namespace UnityEngine
 				if (go.destroyed || !go.activeInHierarchy) continue;
 				Rigidbody body = go.GetComponent<Rigidbody>();
 				if (body == null || body.isKinematic) continue;
-				if (body.useGravity) body.velocity += gravity * dt;
+				body.velocity += gravity * dt;
 				Move(body, body.velocity * dt, boxes);
 			}
 			SendContacts(Boxes());

@@ -38,10 +38,8 @@ namespace UnityEngine
 		static float frameDelta;
 
 		public static float time { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
-		public static int frameCount { get; private set; }
 		internal static bool inFixedStep;
 
 		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDelta; } }
@@ -54,8 +52,6 @@ namespace UnityEngine
 
 		internal static void BeginFrame(float dt)
 		{
-			frameCount++;
-			unscaledDeltaTime = dt;
 			realtimeSinceStartup += dt;
 			frameDelta = dt * timeScaleValue;
 			time += frameDelta;
@@ -66,7 +62,6 @@ namespace UnityEngine
 			time = 0f;
 			realtimeSinceStartup = 0f;
 			frameDelta = 0f;
-			frameCount = 0;
 			timeScaleValue = 1f;
 			inFixedStep = false;
 		}
@@ -136,13 +131,6 @@ namespace UnityEngine
 			Values[key] = value;
 			Save();
 		}
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			Save();
-		}
-		public static void Save(bool now) { Save(); }
 
 		/// <summary>Every key and its value, in name order (the host's show command).</summary>
 		public static IEnumerable<KeyValuePair<string, string>> All()
@@ -160,19 +148,12 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
-	public static class SleepTimeout
-	{
-		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
-	}
-
 	public static class Debug
 	{
 		/// <summary>player.log in the working directory.</summary>
 		public static string LogPath = "player.log";
 
 		public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Write("Warning: " + message); }
 		public static void LogError(object message) { Write("Error: " + message); }
 		public static void LogException(Exception e) { Write("Exception: " + e); }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
@@ -188,9 +169,7 @@ namespace UnityEngine
 	public static class Handheld
 	{
 		public static bool activityIndicatorShown { get; private set; }
-		public static AndroidActivityIndicatorStyle activityIndicatorStyle { get; private set; }
-
-		public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) { activityIndicatorStyle = style; }
+		public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) { }
 		public static void StartActivityIndicator() { activityIndicatorShown = true; }
 		public static void StopActivityIndicator() { activityIndicatorShown = false; }
 	}
