@@ -91,7 +91,8 @@ public static class GameScene
 		GameObject catcher = Obj("Catcher", course, 0f, -6f, 0f);
 		catcher.tag = "Catcher";
 		Add<BoxCollider>(catcher, b => { b.size = new Vector3(60f, 1f, 4000f); b.isTrigger = true; });
-		GameObject destroyer = Obj("RockDestroyer", course, 0f, -12f, 0f);
+		// Deep enough that a player falling while the save-me offer comes up stops short of it.
+		GameObject destroyer = Obj("RockDestroyer", course, 0f, -25f, 0f);
 		destroyer.tag = "RockDestroyer";
 		Add<BoxCollider>(destroyer, b => { b.size = new Vector3(60f, 1f, 4000f); b.isTrigger = true; });
 		Add<RockDestroyer>(destroyer);
