@@ -75,6 +75,8 @@ public class SoundManager : MonoBehaviour {
   {
     MenuPageScript.instance.multiTochCheck.GetComponent<BoxCollider>().enabled = true;
     Sound_Toggle();
+    snakeAnimInMenu.instace.SnakeSoundControl();
+    AxeMoveInMenu.instace.AxeSoundControl();
   }
 
   /// <summary>

@@ -99,22 +99,30 @@ public class MenuTests : EngineTest
 		Assert.Contains("sprite SettingOptions/MusicBut: Music_on", show);
 		Assert.Contains("sprite SettingOptions/SoundBut: sound_on", show);
 		Assert.True(GameObject.Find("SoundManager/MenuMusic").GetComponent<AudioSource>().mute);
-		// Music off also keeps the menu fire quiet; the snake and axe keep the mute they started with.
+		// Music off also keeps the menu fire quiet; sound off mutes the snake and axe at once.
 		game.Wait(6f);
 		Assert.False(GameObject.Find("MenuFire/FireSound").GetComponent<AudioSource>().isPlaying);
-		Assert.False(GameObject.Find("Snake/SnakeSound").GetComponent<AudioSource>().mute);
-
-		// On the next start the snake and axe sounds follow Play_Sound; both still animate.
-		Home("click SoundManager Music");
 		Assert.True(GameObject.Find("Snake/SnakeSound").GetComponent<AudioSource>().mute);
 		Assert.True(GameObject.Find("Axe/AxeSound").GetComponent<AudioSource>().mute);
+
+		// Both back on: the snake and axe sound again and still animate.
+		Do("click SoundManager Music", "click SoundManager Sound");
+		Assert.False(GameObject.Find("Snake/SnakeSound").GetComponent<AudioSource>().mute);
+		Assert.False(GameObject.Find("Axe/AxeSound").GetComponent<AudioSource>().mute);
 		Assert.False(GameObject.Find("SoundManager/MenuMusic").GetComponent<AudioSource>().mute);
 		Assert.True(GameObject.Find("Snake").GetComponent<Animation>().IsPlaying("Idle"));
 		float angle = GameObject.Find("Axe").transform.localEulerAngles.z;
 		game.Wait(0.3f);
 		Assert.NotEqual(angle, GameObject.Find("Axe").transform.localEulerAngles.z);
-		game.Wait(4f);
-		Assert.True(GameObject.Find("MenuFire/FireSound").GetComponent<AudioSource>().isPlaying);
+		// With music on the fire sounds again within its 5 s round.
+		AudioSource fire = GameObject.Find("MenuFire/FireSound").GetComponent<AudioSource>();
+		bool played = false;
+		for (int i = 0; i < 300 && !played; i++)
+		{
+			game.Frame();
+			played = fire.isPlaying;
+		}
+		Assert.True(played);
 	}
 
 	[Fact]
