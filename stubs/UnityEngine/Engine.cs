@@ -83,7 +83,7 @@ namespace UnityEngine
 		/// Objects made inside this call wake only when it ends, after their fields are set, as a
 		/// scene or prefab does when it loads.
 		/// </summary>
-		public static void Build(Action build)
+		static void Build(Action build)
 		{
 			int first = objects.Count;
 			building++;
