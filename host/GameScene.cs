@@ -193,7 +193,7 @@ public static class GameScene
 		Add<Rigidbody>(player);
 		Animator anim = Add<Animator>(player, a => a.runtimeAnimatorController = new RuntimeAnimatorController("Idle")
 			.When("Idle", "Jump", "isJumped").After("Jump", "Idle", 0.8f)
-			.When("Idle", "FallOnRock", "onRockFall").When("FallOnRock", "Idle", "getUp"));
+			.When("Idle", "FallOnRock", "onRockFall").After("FallOnRock", "Idle", 0.3f));
 		Camera fallCam = Add<Camera>(Obj("FallCamera", null, 0f, 3f, -10f), c => c.enabled = false);
 		Add<PlayerController>(player, p =>
 		{

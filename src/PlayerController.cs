@@ -238,37 +238,36 @@ public class PlayerController : Player
 
 	void Update()
 	{
-            // Time is added each frame, and % 60 has no effect for normal frame times. seconds
-            // wraps to 0 once it passes 59. For example, 59.98 plus 0.03 gives 60.01, which
-            // becomes 0 and adds one to minuts.
+            // Time is added each frame, and % 60 has no effect for normal frame times. Once seconds
+            // reaches 60, a minute is added to minuts and the rest stays in seconds.
             GameTimer = Time.deltaTime;
             GameSeconds += GameTimer % 60;
             seconds += GameTimer % 60;
             inGameSeconds = Mathf.RoundToInt(GameSeconds);
-            if (seconds > 59)
+            if (seconds >= 60)
             {
-                seconds = 0;
+                seconds -= 60;
                 minuts++;
             }
 
             // The four branches zero-pad minutes and seconds to two digits each, for example 3
-            // minutes and 7 seconds shows as "03:07". seconds is tested before rounding, so 9.6
-            // takes the padded branch and shows as "010".
-            if (seconds <= 9 && minuts <= 9)
+            // minutes and 7 seconds shows as "03:07".
+            int wholeSeconds = (int)seconds;
+            if (wholeSeconds <= 9 && minuts <= 9)
             {
-                GameTimerLabel.text = "0" + minuts + ":" + "0" + Mathf.RoundToInt(seconds);
+                GameTimerLabel.text = "0" + minuts + ":" + "0" + wholeSeconds;
             }
-            else if (seconds > 9 && minuts <= 9)
+            else if (wholeSeconds > 9 && minuts <= 9)
             {
-                GameTimerLabel.text = "0" + minuts + ":" + Mathf.RoundToInt(seconds);
+                GameTimerLabel.text = "0" + minuts + ":" + wholeSeconds;
             }
-            else if (seconds <= 9 && minuts > 9)
+            else if (wholeSeconds <= 9 && minuts > 9)
             {
-                GameTimerLabel.text = string.Empty + minuts + ":" + "0" + Mathf.RoundToInt(seconds);
+                GameTimerLabel.text = string.Empty + minuts + ":" + "0" + wholeSeconds;
             }
-            else if (seconds > 9 && minuts > 9)
+            else if (wholeSeconds > 9 && minuts > 9)
             {
-                GameTimerLabel.text = string.Empty + minuts + ":" + Mathf.RoundToInt(seconds);
+                GameTimerLabel.text = string.Empty + minuts + ":" + wholeSeconds;
             }		
 
 		if (transform.parent != null)

@@ -164,9 +164,7 @@ public class SwipeLvlSelection : MonoBehaviour
 		SpringPanel.Begin(gameObject,new Vector3 (MoveValue,0, 0),5f);
 	}
 	public void Ellip_3() {
-		// -1385 * 4 = -5540, beyond the -4155 where MoveLeft stops. From there MoveRight lands on
-		// -4155, and so does MoveLeft after clamping.
-		MoveValue = -1385 *4;
+		MoveValue = -1385 *2;
 		SpringPanel.Begin(gameObject,new Vector3 (MoveValue,0, 0),5f);
 	}
 }

@@ -690,8 +690,8 @@ public class UIManager : MonoBehaviour
 			AndroidGoogleAnalytics.instance.SendEvent("Game Play","Pay Gems life Button","Pressed");
 			MultitouchCheck.GetComponent<BoxCollider>().enabled = true;
 			// The saved gems are spent first and the gems from this run second. If neither pool
-			// alone reaches lifePrice, the direct-buy screen opens and the countdown stops while
-			// it is shown.
+			// alone reaches lifePrice, both together pay it, saved gems first; if their sum falls
+			// short, the direct-buy screen opens and the countdown stops while it is shown.
 			if(PlayerPrefs.GetInt("TotalGems") >= lifePrice)
 				{
 					PlayerPrefs.SetInt("TotalGems",(PlayerPrefs.GetInt("TotalGems")-lifePrice));
@@ -702,6 +702,12 @@ public class UIManager : MonoBehaviour
 					// This deducts a literal 50, not lifePrice. Both values are equal only as long
 					// as lifePrice stays at 50.
 					PlayerController.instance.collectedGems -= 50;
+					saveLefe();
+				}
+				else if(PlayerPrefs.GetInt("TotalGems") + PlayerController.instance.collectedGems >= lifePrice)
+				{
+					PlayerController.instance.collectedGems -= lifePrice - PlayerPrefs.GetInt("TotalGems");
+					PlayerPrefs.SetInt("TotalGems",0);
 					saveLefe();
 				}
 				else 

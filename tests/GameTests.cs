@@ -143,20 +143,24 @@ public class GameTests : EngineTest
 		Assert.Equal(RockBase.Movement.RotateZ, rock.cuurMovement);
 
 		Do("tilt 0.6", "wait 1");
-		string show = Do("show");
-		Assert.Contains("animator Player: onRockFall", show.Replace("Course/Rock(Clone)/Rock/UnsafePoint/", ""));
 		UISprite bar = GameObject.Find("InGamePanel/BalanceBar").GetComponent<UISprite>();
 		float fill = bar.fillAmount;
 		Assert.InRange(fill, 0.4f, 0.8f);
 		Assert.InRange(rock.transform.eulerAngles.z, 5f, 60f);
 		Do("wait 1");
 		Assert.True(bar.fillAmount < fill - 0.15f);
+		Do("tap 640 300", "wait 0.3");
+		Assert.NotNull(Player.parent);
+		Assert.Equal(global::Player.PlayerState.FallOnRock, P.currState);
 
-		Do("wait 2.2");
+		Do("wait 1.9");
 		Assert.Equal(global::Player.PlayerState.OnRock, P.currState);
 		Assert.Equal(RockBase.Movement.PlayerMovement, rock.cuurMovement);
 		Assert.True(P.playerAnim.GetBool("getUp"));
 		Assert.Null(GameObject.Find("InGamePanel/BalanceBar"));
+		Do("tilt 0", "wait 0.2", "tap 640 300", "wait 0.2");
+		Assert.Null(Player.parent);
+		Assert.True(P.GetComponent<Rigidbody>().velocity.y > 0f);
 	}
 
 	[Fact]
@@ -224,11 +228,10 @@ public class GameTests : EngineTest
 	public void TimerLabelCountsMinutesAndSeconds()
 	{
 		Level(1, "Tutorial=1");
-		Do("wait 8");
+		Do("wait " + (9.2f - P.GameSeconds));
 		Assert.Contains("label UI Root/InGamePanel/Timer: 00:09", Do("show"));
-		Do("wait 67");
-		// A minute turns over once seconds pass 59.
-		Assert.Contains("label UI Root/InGamePanel/Timer: 01:16", Do("show"));
+		Do("wait " + (123.4f - P.GameSeconds));
+		Assert.Contains("label UI Root/InGamePanel/Timer: 02:03", Do("show"));
 	}
 
 	[Fact]
@@ -279,6 +282,18 @@ public class GameTests : EngineTest
 		Assert.Equal(0, P.collectedGems);
 		Assert.Equal(10, PlayerPrefs.GetInt("TotalGems"));
 
+		// Neither alone pays, both together do: the banked gems first, the rest from the run.
+		PlayerPrefs.SetInt("TotalGems", 30);
+		P.collectedGems = 20;
+		FallIntoCatcher();
+		Assert.Contains("label UI Root/SaveMe/Gems: 50", Do("show"));
+		Do("click UIManager PayGems", "wait 1");
+		Assert.Equal(0, PlayerPrefs.GetInt("TotalGems"));
+		Assert.Equal(0, P.collectedGems);
+		Assert.Equal(global::Player.PlayerState.OnRock, P.currState);
+
+		PlayerPrefs.SetInt("TotalGems", 30);
+		P.collectedGems = 10;
 		FallIntoCatcher();
 		Do("click UIManager PayGems");
 		string show = Do("show");

@@ -149,6 +149,8 @@ public class MenuTests : EngineTest
 		Assert.Equal(-4155f, X("Levels"), 1f);
 		Do("swipe 300 360 900 360", "wait 2");
 		Assert.Equal(-2770f, X("Levels"), 1f);
+		Do("click Levels Ellip_3", "wait 2");
+		Assert.Equal(-2770f, X("Levels"), 1f);
 		Do("click Levels Ellip_2", "wait 2");
 		Assert.Equal(-1385f, X("Levels"), 1f);
 		Do("click Levels Ellip_1", "wait 2");
