@@ -119,16 +119,19 @@ public class HazardTests : EngineTest
 		GameObject rock2 = LevelGenerator.instance.SpawnedRockList[1];
 		rock2.transform.localPosition = new Vector3(0f, 0f, 8f);
 		rock2.GetComponent<RockBehaviour>().cuurMovement = RockBase.Movement.None;
-		Put("WallRock1(Clone)", 0f, 0.65f, 6f);
+		GameObject wall = Put("WallRock1(Clone)", 0f, 0.65f, 6f);
 		Do("tap 640 300", "wait 0.4");
 		Assert.True(P.isHitWall);
 		Assert.True(P.playerAnim.GetBool("backFall"));
 		Assert.True(GameObject.Find("IngameSoundManager/wallRockSound").GetComponent<AudioSource>().isPlaying);
+		// The wall stops him, and he drops back onto the rock he left.
 		Do("wait 1.6");
-		Assert.Equal("2/", UIManager.Instance.CurrentRockNum.text.Substring(0, 2));
+		Assert.Equal("1/", UIManager.Instance.CurrentRockNum.text.Substring(0, 2));
+		Assert.Same(LevelGenerator.instance.SpawnedRockList[0].transform, P.transform.parent.parent.parent);
 
 		// A fire rock ahead burns him when its firing cubes stretch out toward his rock.
-		Put("FireRock(Clone)", 0f, 1.1f, 10f);
+		wall.SetActive(false);
+		Put("FireRock(Clone)", 0f, 1.1f, 6f);
 		bool burned = false;
 		for (int i = 0; i < 240 && !burned; i++)
 		{
@@ -140,6 +143,24 @@ public class HazardTests : EngineTest
 		Do("wait 2");
 		Assert.False(UIManager.Instance.isSaveme);
 		Assert.Equal("JumpPoint", P.transform.parent.name);
+	}
+
+	[Fact]
+	public void AxeSwingingLowStopsAJumpAndAsksToSaveHim()
+	{
+		OnRockOne(11);
+		Do("click UIManager CancelTutorial", "wait 1");
+		GameObject rock2 = LevelGenerator.instance.SpawnedRockList[1];
+		rock2.transform.localPosition = new Vector3(0f, 0f, 8f);
+		rock2.GetComponent<RockBehaviour>().cuurMovement = RockBase.Movement.None;
+		Put("Axe(Clone)", 0f, 6.2f, 6f);
+		// He jumps so that he reaches the axe, half a second later, as its blade swings through the bottom.
+		for (int i = 0; i < 200 && Mathf.Sin(2f * (Time.time + 0.5f)) * Mathf.Sin(2f * (Time.time + 0.5f + 1f / 60f)) > 0f; i++) game.Frame();
+		Do("tap 640 300", "wait 0.6");
+		Assert.True(P.transform.position.z < rock2.transform.position.z - 1.5f);
+		Do("wait 2.5");
+		Assert.True(UIManager.Instance.isSaveme);
+		Assert.Contains("animator UI Root/SaveMe: SaveMeAnim", Do("show"));
 	}
 
 	[Fact]

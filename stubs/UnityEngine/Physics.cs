@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's physics: plain and axis-aligned. Every enabled collider of an
 // active object is a world box (Collider.WorldBox); Raycast and CheckSphere test those boxes; each
-// fixed step moves the non-kinematic bodies (gravity, velocity, resting on what they land on) and
-// sends the contact messages of overlaps that began or ended.
+// fixed step moves the non-kinematic bodies (gravity, velocity, resting on what they land on,
+// stopping at the side of a solid box) and sends the contact messages of overlaps that began or ended.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -131,13 +131,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Moves the body; going down, it stops on top of the highest non-trigger box below it that it
+		/// Moves the body. Sideways it stops where it touches a solid box beside it (one whose top is
+		/// above its feet), and makes no move toward such a box it is already in; either stop ends its
+		/// sideways speed. Going down, it stops on top of the highest non-trigger box below it that it
 		/// would pass into, and its fall ends there.
 		/// </summary>
 		static void Move(Rigidbody body, Vector3 delta, List<Box> boxes)
 		{
 			List<Box> own = boxes.FindAll(b => b.body == body && !b.collider.isTrigger);
-			if (delta.y < 0f && own.Count > 0)
+			if (own.Count > 0)
 			{
 				Vector3 min = own[0].min, max = own[0].max;
 				foreach (Box b in own)
@@ -145,20 +147,54 @@ namespace UnityEngine
 					min = new Vector3(Mathf.Min(min.x, b.min.x), Mathf.Min(min.y, b.min.y), Mathf.Min(min.z, b.min.z));
 					max = new Vector3(Mathf.Max(max.x, b.max.x), Mathf.Max(max.y, b.max.y), Mathf.Max(max.z, b.max.z));
 				}
-				float top = float.NegativeInfinity;
 				foreach (Box b in boxes)
 				{
-					if (b.body == body || b.collider.isTrigger) continue;
-					bool under = min.x + delta.x < b.max.x && max.x + delta.x > b.min.x && min.z + delta.z < b.max.z && max.z + delta.z > b.min.z;
-					if (under && b.max.y <= min.y + Touch && b.max.y > min.y + delta.y) top = Mathf.Max(top, b.max.y);
+					if (b.body == body || b.collider.isTrigger || b.max.y <= min.y + Touch || b.min.y >= max.y) continue;
+					bool inX = min.x < b.max.x && max.x > b.min.x, inZ = min.z < b.max.z && max.z > b.min.z;
+					Vector3 before = delta;
+					if (inX && inZ)
+					{
+						if (delta.x * (b.min.x + b.max.x - min.x - max.x) > 0f) delta.x = 0f;
+						if (delta.z * (b.min.z + b.max.z - min.z - max.z) > 0f) delta.z = 0f;
+					}
+					else if (min.x + delta.x < b.max.x && max.x + delta.x > b.min.x && min.z + delta.z < b.max.z && max.z + delta.z > b.min.z)
+					{
+						// The share of the move that ends where the body touches the box: the later
+						// of the two axes' entries.
+						float t = Mathf.Max(inX ? 0f : Gap(min.x, max.x, b.min.x, b.max.x) / Mathf.Abs(delta.x),
+							inZ ? 0f : Gap(min.z, max.z, b.min.z, b.max.z) / Mathf.Abs(delta.z));
+						delta.x *= t;
+						delta.z *= t;
+					}
+					if (delta.x != before.x || delta.z != before.z)
+					{
+						body.velocity.x = 0f;
+						body.velocity.z = 0f;
+					}
 				}
-				if (top > float.NegativeInfinity)
+				if (delta.y < 0f)
 				{
-					delta.y = top - min.y + 1e-5f; // a hair above, as a contact offset keeps it, never below by rounding
-					body.velocity.y = 0f;
+					float top = float.NegativeInfinity;
+					foreach (Box b in boxes)
+					{
+						if (b.body == body || b.collider.isTrigger) continue;
+						bool under = min.x + delta.x < b.max.x && max.x + delta.x > b.min.x && min.z + delta.z < b.max.z && max.z + delta.z > b.min.z;
+						if (under && b.max.y <= min.y + Touch && b.max.y > min.y + delta.y) top = Mathf.Max(top, b.max.y);
+					}
+					if (top > float.NegativeInfinity)
+					{
+						delta.y = top - min.y + 1e-5f; // a hair above, as a contact offset keeps it, never below by rounding
+						body.velocity.y = 0f;
+					}
 				}
 			}
 			body.transform.position += delta;
+		}
+
+		/// <summary>The distance between two intervals that do not overlap.</summary>
+		static float Gap(float min, float max, float otherMin, float otherMax)
+		{
+			return Mathf.Max(otherMin - max, min - otherMax);
 		}
 
 		static bool Overlap(Box a, Box b)
