@@ -20,9 +20,6 @@ public class AndroidAds : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("NoAds") == 1) {
 			return;
 		}
-		if (!AndroidInterstitialAd.instance.isLoaded) {
-			AndroidInterstitialAd.instance.Load ();
-		}
 		AndroidInterstitialAd.instance.Show ();
 	}
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class FloatingRocks_PlayServices : MonoBehaviour {
 
-	public const string LEADERBOARD_ID = "floating_rocks_gems";
+	public const string LEADERBOARD_ID = "gems";
 
 	public static FloatingRocks_PlayServices instance;
 

@@ -514,13 +514,31 @@ public class GameTests : EngineTest
 	}
 
 	[Fact]
-	public void GeneratorPlacesEachLevelsRocksAndObstacles()
+	public void NoAdsPurchaseStopsTheAdAfterALevel()
 	{
-		// Level: static rocks in the first set, the obstacle it places, that obstacle's height.
-		var levels = new Dictionary<int, (int rocks, string obstacle, float y)>
+		AndroidBilling.instance.AnswerPaidForTest(GamePlayFloating.NO_ADS);
+		GamePlayFloating.Buy_NoAds();
+		int ads = AndroidInterstitialAd.instance.shownCount;
+		ClearAt(1, 10f, "Tutorial=1");
+		Do("wait 1");
+		Assert.Equal(ads, AndroidInterstitialAd.instance.shownCount);
+	}
+
+	[Fact]
+	public void GeneratorPoolsAndPlacesEachLevelsRocksAndObstacles()
+	{
+		// Level: rocks in the first set (the still ones 4 apart), the hazards the pool holds (the spill
+		// rocks drop the bombs).
+		var levels = new Dictionary<int, (int rocks, string pool)>
 		{
-			{ 2, (20, null, 0f) }, { 4, (25, null, 0f) }, { 7, (25, "WallRock1(Clone)", 0.65f) }, { 12, (25, "Axe(Clone)", 6.2f) },
-			{ 9, (25, "Scorpion(Clone)", 0.854f) }, { 20, (25, "FireRock(Clone)", 1.1f) }, { 14, (25, "Snake_Rock_1(Clone)", 1.11f) }, { 24, (25, "SpillRocks_Animation_02(Clone)", 1.2f) },
+			{ 2, (20, "") }, { 4, (25, "") }, { 7, (25, "WallRock1 24") }, { 12, (25, "Axe 25") }, { 9, (25, "Scorpion 21") },
+			{ 20, (25, "FireRock 25") }, { 14, (25, "Snake_Rock_1 10") }, { 24, (25, "SpillRocks_Animation_02 12, Bomb 61") },
+			{ 30, (25, "Axe 25, Scorpion 21") }, { 31, (25, "FireRock 25, Snake_Rock_1 10") },
+		};
+		// Each kind's height on the course.
+		var heights = new Dictionary<string, float>
+		{
+			{ "WallRock1", 0.65f }, { "Axe", 6.2f }, { "Scorpion", 0.854f }, { "FireRock", 1.1f }, { "Snake_Rock_1", 1.11f }, { "SpillRocks_Animation_02", 1.2f },
 		};
 		foreach (var level in levels)
 		{
@@ -528,19 +546,29 @@ public class GameTests : EngineTest
 			Transform course = GameObject.Find("Course").transform;
 			Assert.Equal(level.Value.rocks, Rocks.Count);
 			Assert.Equal(level.Value.rocks, Count(course, "Rock(Clone)"));
-			for (int i = 0; i < Rocks.Count; i++) Assert.Equal(4f * (i + 1), Rocks[i].transform.localPosition.z);
+			for (int i = 0; i < Rocks.Count; i++)
+				if (Rocks[i].GetComponent<RockBehaviour>().cuurMovement == RockBase.Movement.None) Assert.Equal(4f * (i + 1), Rocks[i].transform.localPosition.z);
 			Assert.Equal(4f * level.Value.rocks + 4f, course.Find("CheckPoint(Clone)").localPosition.z);
-			int obstacles = 0;
+			var pooled = new List<string>();
+			var placed = new HashSet<string>();
+			foreach (string kind in heights.Keys.Append("Bomb"))
+			{
+				int n = Engine.Objects().Count(go => go.name == kind + "(Clone)");
+				if (n > 0) pooled.Add(kind + " " + n);
+			}
+			Assert.Equal(level.Value.pool, string.Join(", ", pooled));
 			foreach (Transform t in course)
 			{
 				if (new[] { "Rock(Clone)", "Gems(Clone)", "CheckPoint(Clone)", "BaseRock", "Catcher", "RockDestroyer" }.Contains(t.name)) continue;
-				obstacles++;
-				Assert.Equal(level.Value.obstacle, t.name);
-				Assert.Equal(level.Value.y, t.localPosition.y, 3);
+				string kind = t.name.Replace("(Clone)", "");
+				placed.Add(kind);
+				Assert.Contains(kind + " ", level.Value.pool);
+				Assert.Equal(heights[kind], t.localPosition.y, 3);
 				// Between two rocks: 2 past a rock's z.
 				Assert.Equal(2f, t.localPosition.z % 4f);
 			}
-			Assert.True(level.Value.obstacle == null ? obstacles == 0 : obstacles > 0, "level " + level.Key);
+			// Every pooled kind but the bombs is placed on the course.
+			Assert.Equal(pooled.Count(p => !p.StartsWith("Bomb")), placed.Count);
 		}
 	}
 }

@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Job 12 (hazards) through the host's GameScene and HazardPrefabs, then the rules it rests on: which
-/// levels pool and place which hazards, and which hits only knock the player back.
+/// hits only knock the player back and which ask to save him.
 /// </summary>
 public class HazardTests : EngineTest
 {
@@ -66,49 +66,6 @@ public class HazardTests : EngineTest
 		Do("wait 3");
 		Assert.True(UIManager.Instance.isSaveme);
 		Assert.Contains("animator UI Root/SaveMe: SaveMeAnim", Do("show"));
-	}
-
-	[Fact]
-	public void EachLevelPoolsAndPlacesOnlyItsHazards()
-	{
-		var expected = new Dictionary<int, string>
-		{
-			{ 1, "" },
-			{ 7, "WallRock1 24" },
-			{ 9, "Scorpion 21" },
-			{ 14, "Snake_Rock_1 10" },
-			{ 23, "SpillRocks_Animation_02 12, Bomb 61" },
-			{ 30, "Axe 25, Scorpion 21" },
-			{ 31, "FireRock 25, Snake_Rock_1 10" },
-		};
-		string[] kinds = { "WallRock1", "Axe", "FireRock", "Snake_Rock_1", "SpillRocks_Animation_02", "Scorpion", "Bomb" };
-		foreach (KeyValuePair<int, string> level in expected)
-		{
-			Engine.Reset();
-			UnityEngine.Random.InitState(7);
-			game = new HostGame();
-			game.Start();
-			PlayerPrefs.SetInt("SelectedLevel", level.Key);
-			Engine.LoadNow(3);
-			Do("wait 0.5");
-			var pooled = new List<string>();
-			var placed = new HashSet<string>();
-			foreach (string kind in kinds)
-			{
-				int n = 0;
-				foreach (GameObject go in Engine.Objects())
-					if (go.name == kind + "(Clone)")
-					{
-						n++;
-						if (go.transform.parent == Course) placed.Add(kind);
-					}
-				if (n > 0) pooled.Add(kind + " " + n);
-			}
-			Assert.Equal(level.Value, string.Join(", ", pooled));
-			// Every pooled kind but the bombs (the spill rocks drop those) is placed on the course.
-			foreach (string kind in kinds)
-				if (kind != "Bomb") Assert.True(level.Value.Contains(kind + " ") == placed.Contains(kind), "level " + level.Key + " " + kind);
-		}
 	}
 
 	[Fact]

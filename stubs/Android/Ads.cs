@@ -4,19 +4,16 @@ using UnityEngine;
 
 public class AndroidInterstitialAd : SA_Singleton<AndroidInterstitialAd>
 {
-	public bool isLoaded { get; private set; }
 	public int shownCount { get; private set; }
 
 	public void Load()
 	{
-		isLoaded = true;
 		Debug.Log("Ads: interstitial loaded");
 	}
 
 	public void Show()
 	{
 		shownCount++;
-		isLoaded = false;
 		Debug.Log("Ads: interstitial shown");
 	}
 }

@@ -5,9 +5,9 @@ using UnityEngine;
 
 public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 {
-	static GPConnectionState current = GPConnectionState.STATE_DISCONNECTED;
+	GPConnectionState current = GPConnectionState.STATE_DISCONNECTED;
 
-	public static GPConnectionState state { get { return current; } }
+	public static GPConnectionState state { get { return instance.current; } }
 
 	public void Connect()
 	{
@@ -18,7 +18,7 @@ public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 
 public class GooglePlayManager : SA_Singleton<GooglePlayManager>
 {
-	static readonly Dictionary<string, long> best = new Dictionary<string, long>();
+	readonly Dictionary<string, long> best = new Dictionary<string, long>();
 
 	public void SubmitScore(string leaderboardId, long score)
 	{

@@ -22,7 +22,6 @@ namespace UnityEngine
 
 		public static void LoadLevel(int index) { Engine.RequestLoad(index); }
 		public static void LoadLevel(string name) { Engine.RequestLoad(Engine.SceneIndex(name)); }
-		public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoadAsync(index); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoadAsync(Engine.SceneIndex(name)); }
 
 		public static void Quit()
@@ -168,10 +167,9 @@ namespace UnityEngine
 
 	public static class Handheld
 	{
-		public static bool activityIndicatorShown { get; private set; }
 		public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) { }
-		public static void StartActivityIndicator() { activityIndicatorShown = true; }
-		public static void StopActivityIndicator() { activityIndicatorShown = false; }
+		public static void StartActivityIndicator() { }
+		public static void StopActivityIndicator() { }
 	}
 
 	public static class AudioListener
