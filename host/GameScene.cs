@@ -147,6 +147,7 @@ public static class GameScene
 			u.CurrentRockNum = Label("RockNumber", inGame);
 			u.InGameLvlNumbr = Label("LevelNumber", inGame);
 			u.freelifeingmelbl = Label("FreeLives", inGame);
+			Set(u, "scoreGame", Label("Diamonds", inGame, "0"));
 			u.timeLeftToBal = Sprite("BalanceBar", inGame, "balance");
 			u.timeLeftToBal.gameObject.SetActive(false);
 			u.PausePage = pause;

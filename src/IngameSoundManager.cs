@@ -117,7 +117,7 @@ public class IngameSoundManager : MonoBehaviour {
 
 	public void starCollectionSound(){
 		if (PlayerPrefs.GetInt ("Play_Sound") == 0) {
-			gemsCollectionSound.Play ();
+			starSound.Play ();
 		}
 	}
 

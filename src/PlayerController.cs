@@ -693,11 +693,9 @@ public class PlayerController : Player
 			{
 				landedRock = other.gameObject;
 				
-				// The rock script sits two parents above the JumpPoint collider. The trigger call
-				// that follows assumes the script exists.
+				// The rock script sits two parents above the JumpPoint collider, or else on the
+				// JumpPoint itself (the fallback below).
 				currentRockScript = other.transform.parent.parent.GetComponent<RockBehaviour>();
-
-				currentRockScript.rockDumpAnim.SetTrigger("RockDumpAnim");
 
 
 				startToTap = true;
@@ -731,6 +729,7 @@ public class PlayerController : Player
 				{
 					transform.parent = other.collider.transform;
 				}
+				currentRockScript.rockDumpAnim.SetTrigger("RockDumpAnim");
 
 				// Rocks are expected on z multiples of 4. An off-grid rock is snapped to 4 past
 				// the previous rock, which is at currentRockNumber-2 in the 0-based list. The
@@ -1095,7 +1094,7 @@ public class PlayerController : Player
 					buttonDown = true;
 					
 				}
-				else if (buttonDown)
+				else if (buttonDown && GUIUtility.hotControl == 0)
 				{
 					tiltValue = 0;
 					hMovement = 0;

@@ -126,7 +126,6 @@ public class PlayerMovement : Player
 					} else if (currState == Player.PlayerState.FallOnRock) {
 						//else if player is on the verge of falling, he will be allowed to balance himslef on rock for specified time
 
-						cuurTime += Time.deltaTime;
 						if (cuurTime > timeToBalance) {
 							playerAnim.SetBool ("getUp", true);
 							currState = Player.PlayerState.OnRock;

@@ -34,8 +34,8 @@ public class RockBehaviour : RockBase {
 	private Direction rotateDirection;
 	float xValue;
 	private Vector3 swipeLocation;
-	void OnEnable() { PlayerController.OnMove += MoveRock; }
-	void OnDisable() { PlayerController.OnMove -= MoveRock; }
+	void OnEnable() { PlayerController.OnMove += MoveRock; PlayerMovement.OnMove += MoveRock; }
+	void OnDisable() { PlayerController.OnMove -= MoveRock; PlayerMovement.OnMove -= MoveRock; }
 
 	// Use this for initialization
 	void Start () 
@@ -106,9 +106,9 @@ public class RockBehaviour : RockBase {
 			break;
 		case RockBase.Movement.RandomXZ:
 			
-			if (transform.position.x > -4f) {
+			if (transform.position.x > 3f) {
 				moveRight = !moveRight;
-			} else if (transform.position.x < 3f) {
+			} else if (transform.position.x < -4f) {
 				moveRight = !moveRight;
 			}
 
@@ -235,7 +235,7 @@ public class RockBehaviour : RockBase {
 			break;
 		case RockBase.Movement.Swipe:
 			
-			transform.localPosition = Vector3.Lerp (transform.position, swipeLocation, 0.3f * Time.deltaTime);
+			transform.localPosition = Vector3.Lerp (transform.localPosition, swipeLocation, 0.3f * Time.deltaTime);
 			break;
 		case RockBase.Movement.Circle:
 			

@@ -56,9 +56,9 @@ public class ScorpionController : MonoBehaviour {
         {
           scorpionAttackSound.Play();
         }
+        // Attack clears seconds after 2 s, which restarts the wait; it starts once, as the attack begins.
+        if (!scorpionAnim.GetBool("attack")) StartCoroutine(Attack());
         scorpionAnim.SetBool("attack", true);
-        // Attack clears seconds after 2 s, which restarts the wait.
-        StartCoroutine(Attack());
       }
     }
 

@@ -36,6 +36,7 @@ public class Fader : MonoBehaviour
 		svtex.Apply();			//Apply our new pixel to the texture
 		
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), svtex);	//Draw the texture
+		Destroy(svtex);	//the texture is made anew each pass, so it is released once drawn
 		
 		if(isFadeIn){
 			alpha = Mathf.Lerp(alpha, -0.1f, fadeDamp *Time.deltaTime);
@@ -101,6 +102,7 @@ public class Fader_Name : MonoBehaviour
 		svtex.Apply();			//Apply our new pixel to the texture
 		
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), svtex);	//Draw the texture
+		Destroy(svtex);	//the texture is made anew each pass, so it is released once drawn
 		
 		if(isFadeIn){
 			// Lerping toward -3 makes alpha pass below 0 so the object is destroyed; 1.1 plays the

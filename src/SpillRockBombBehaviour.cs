@@ -83,9 +83,6 @@ public class SpillRockBombBehaviour : MonoBehaviour {
 		if (other.gameObject.tag == "Player") {
 			// Marks the player as within range so the blast window triggers his back fall.
 			blast = true;
-			if (!onetimeSound) {
-				onetimeSound = true;
-			}
 			Debug.Log ("allow to blast");
 		}
 	}

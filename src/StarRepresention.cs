@@ -331,9 +331,9 @@ public class StarRepresention : MonoBehaviour {
 			break;
 
 		default:
-			star3Time = 300;
+			star3Time = 100;
 			star2Time = 200;
-			star1Time = 100;
+			star1Time = 300;
 			break;
 
 		}

@@ -20,6 +20,7 @@ public class UIManager : MonoBehaviour
     private TweenPosition pauseGame;
     [SerializeField]
     private TweenPosition startButton;
+    [SerializeField]
     private GameObject pauseButton;
 
     
@@ -152,6 +153,7 @@ public class UIManager : MonoBehaviour
 				{
 					_instance=GetComponent<UIManager>();
 				}
+				diamondCountHud = scoreGame;
 				HideInGamePanel();
 				HideGameOverPanel();		
 				
@@ -204,9 +206,8 @@ public class UIManager : MonoBehaviour
 	 
 		
 		/// <summary>
-		/// Fills the three star-time labels for the selected level. Level 35 and any level above 50
-		/// have no case, so those labels keep whatever text they already had. Level 8 shows "1:60"
-		/// as its one-star time.
+		/// Fills the three star-time labels for the selected level. Any level above 50 has no case,
+		/// so those labels keep whatever text they already had.
 		/// </summary>
 		public void Update_LvlDescipton()
 		{
@@ -253,7 +254,7 @@ public class UIManager : MonoBehaviour
 					case 8:
 						Star3Time.text="1:40";
 						Star2Time.text="1:50";
-						star1Time.text="1:60";
+						star1Time.text="2:00";
 						break;
 					case 9:
 						Star3Time.text="2:10";
@@ -394,6 +395,11 @@ public class UIManager : MonoBehaviour
 						Star2Time.text="2:40";
 						star1Time.text="2:50";
 						break;
+					case 35:
+						Star3Time.text="2:20";
+						Star2Time.text="2:30";
+						star1Time.text="2:40";
+						break;
 					case 36:
 						Star3Time.text="2:30";
 						Star2Time.text="2:40";
@@ -493,7 +499,7 @@ public class UIManager : MonoBehaviour
 			// blocked.
 			if(MultitouchCheck.GetComponent<BoxCollider>().enabled)
 			{
-			    MultiTouchDelay_1 += Time.deltaTime;
+			    MultiTouchDelay_1 += Time.unscaledDeltaTime;
 			    if (MultiTouchDelay_1 >= 0.5)
 				{
 				    MultitouchCheck.GetComponent<BoxCollider>().enabled = false;
@@ -586,8 +592,8 @@ public class UIManager : MonoBehaviour
 				PausePageAnim.SetBool("PausePanelAnim",true);
 				isPaused =true;
 				isNotAllowToJump = true;
-				// Pausing stops scaled time. Play, Home, saveLefe and CancelSaveMe are the places
-				// that set it back to 1.
+				// Pausing stops scaled time. Play, Home, Replay, saveLefe and CancelSaveMe are the
+				// places that set it back to 1.
 				Time.timeScale = 0;
 		}
 		
@@ -627,6 +633,7 @@ public class UIManager : MonoBehaviour
 			}
     
 			PlayerController.instance.resetControlls();
+			Time.timeScale = 1;
 			PlayerPrefs.SetString("Load","GameScene");
 			Application.LoadLevel("Loading");
 		}
@@ -852,8 +859,7 @@ public class UIManager : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// These handlers use pauseButton and pauseGame. pauseButton is never assigned in this
-		/// class.
+		/// These handlers use pauseButton and pauseGame, which the scene assigns.
 		/// </summary>
 		public void OnPauseGame()
 		{
@@ -919,7 +925,7 @@ public class UIManager : MonoBehaviour
 		}
 		
 		/// <summary>
-		/// This is static and reads a static label that is never assigned in this class.
+		/// This is static and reads the static label that Start points at the scene's scoreGame.
 		/// </summary>
 		public static void UpdateDiamonds()
 		{

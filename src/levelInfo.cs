@@ -95,7 +95,7 @@ public class levelInfo : MonoBehaviour
 			star1_Lbl.text = "1:00";
 			//We atre not disablibg the cells and are wanting to highlight
 			DullBg[0].SetActive(true);
-			// Cases 1 to 40 use indices 0 to 10, so DullBg must hold at least eleven entries or an
+			// Every case uses indices 0 to 10, so DullBg must hold at least eleven entries or an
 			// index exception stops the method partway.
 			DullBg[1].SetActive(true);
 			DullBg[2].SetActive(true);
@@ -735,9 +735,10 @@ public class levelInfo : MonoBehaviour
 			DullBg[9].SetActive(false);
 			DullBg[10].SetActive(false);
 			break;
-		// Levels 41 to 50 set no star times and only indices 0 to 9. The labels and DullBg[10]
-		// keep whatever the last shown level left.
 		case 41:
+			star3_Lbl.text = "3:00";
+			star2_Lbl.text = "3:20";
+			star1_Lbl.text = "3:40";
 			DullBg[1].SetActive(true);
 			DullBg[2].SetActive(true);
 			DullBg[3].SetActive(true);
@@ -748,9 +749,13 @@ public class levelInfo : MonoBehaviour
 			DullBg[5].SetActive(false);
 			DullBg[7].SetActive(false);
 			DullBg[9].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 			
 		case 42:
+			star3_Lbl.text = "2:30";
+			star2_Lbl.text = "2:50";
+			star1_Lbl.text = "3:10";
 			DullBg[1].SetActive(true);
 			DullBg[2].SetActive(true);
 			DullBg[3].SetActive(true);
@@ -761,8 +766,12 @@ public class levelInfo : MonoBehaviour
 			DullBg[5].SetActive(false);
 			DullBg[7].SetActive(false);
 			DullBg[9].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		case 43:
+			star3_Lbl.text = "2:30";
+			star2_Lbl.text = "2:50";
+			star1_Lbl.text = "3:10";
 			DullBg[1].SetActive(true);
 			DullBg[2].SetActive(true);
 			DullBg[3].SetActive(true);
@@ -773,8 +782,12 @@ public class levelInfo : MonoBehaviour
 			DullBg[7].SetActive(false);
 			DullBg[8].SetActive(false);
 			DullBg[9].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		case 44:
+			star3_Lbl.text = "1:40";
+			star2_Lbl.text = "2:00";
+			star1_Lbl.text = "2:20";
 			DullBg[2].SetActive(true);
 			DullBg[3].SetActive(true);
 			DullBg[4].SetActive(true);
@@ -785,8 +798,12 @@ public class levelInfo : MonoBehaviour
 			DullBg[1].SetActive(false);
 			DullBg[5].SetActive(false);
 			DullBg[6].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		case 45:
+			star3_Lbl.text = "2:00";
+			star2_Lbl.text = "2:20";
+			star1_Lbl.text = "2:40";
 			DullBg[2].SetActive(true);
 			DullBg[3].SetActive(true);
 			DullBg[4].SetActive(true);
@@ -797,8 +814,12 @@ public class levelInfo : MonoBehaviour
 			DullBg[1].SetActive(false);
 			DullBg[5].SetActive(false);
 			DullBg[6].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		case 46:
+			star3_Lbl.text = "2:30";
+			star2_Lbl.text = "2:50";
+			star1_Lbl.text = "3:10";
 			DullBg[2].SetActive(true);
 			DullBg[3].SetActive(true);
 			DullBg[4].SetActive(true);
@@ -809,8 +830,12 @@ public class levelInfo : MonoBehaviour
 			DullBg[1].SetActive(false);
 			DullBg[7].SetActive(false);
 			DullBg[8].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		case 47:
+			star3_Lbl.text = "3:20";
+			star2_Lbl.text = "3:40";
+			star1_Lbl.text = "4:00";
 			DullBg[2].SetActive(true);
 			DullBg[3].SetActive(true);
 			DullBg[4].SetActive(true);
@@ -821,8 +846,12 @@ public class levelInfo : MonoBehaviour
 			DullBg[1].SetActive(false);
 			DullBg[7].SetActive(false);
 			DullBg[8].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		case 48:
+			star3_Lbl.text = "3:00";
+			star2_Lbl.text = "3:20";
+			star1_Lbl.text = "3:40";
 			DullBg[2].SetActive(true);
 			DullBg[3].SetActive(true);
 			DullBg[4].SetActive(true);
@@ -833,8 +862,12 @@ public class levelInfo : MonoBehaviour
 			DullBg[6].SetActive(false);
 			DullBg[7].SetActive(false);
 			DullBg[8].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		case 49:
+			star3_Lbl.text = "3:00";
+			star2_Lbl.text = "3:20";
+			star1_Lbl.text = "3:40";
 			DullBg[1].SetActive(true);
 			// Only the final state of each entry counts, so the order of the SetActive calls in
 			// this case does not matter.
@@ -847,8 +880,12 @@ public class levelInfo : MonoBehaviour
 			DullBg[3].SetActive(false);
 			DullBg[5].SetActive(false);
 			DullBg[6].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		case 50:
+			star3_Lbl.text = "3:10";
+			star2_Lbl.text = "3:30";
+			star1_Lbl.text = "3:50";
 			DullBg[1].SetActive(true);
 			DullBg[0].SetActive(true); 
 			DullBg[4].SetActive(true);
@@ -859,6 +896,7 @@ public class levelInfo : MonoBehaviour
 			DullBg[3].SetActive(false);
 			DullBg[7].SetActive(false);
 			DullBg[8].SetActive(false);
+			DullBg[10].SetActive(false);
 			break;
 		}
 	}

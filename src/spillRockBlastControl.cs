@@ -6,6 +6,7 @@ public class spillRockBlastControl : MonoBehaviour {
 
 	public static spillRockBlastControl instance;
 	RaycastHit hit;
+	bool sawPlayer;
 
 
 	void Start () {
@@ -13,15 +14,17 @@ public class spillRockBlastControl : MonoBehaviour {
 	}
 
 	void Update () {
+		// The rock that raised the flag clears it once the player is no longer near on its ray.
+		if (sawPlayer) { isBlasting = false; sawPlayer = false; }
 		if (Physics.Raycast(transform.position, -transform.forward, out hit, 20)) {
 			if(hit.transform.gameObject.tag=="Player"){
-				// Player at 3.5 units or nearer raises the flag; hits on other objects leave it
-				// unchanged.
+				// Player at 3.5 units or nearer raises the flag.
 				if(hit.distance>3.5f){
 					isBlasting = false;
 						
 				}else{
 					isBlasting = true;
+					sawPlayer = true;
 				}
 				Debug.DrawLine(transform.position,hit.point,Color.red); 
 			}

@@ -222,6 +222,10 @@ public class GameTests : EngineTest
 		Assert.Contains("/Model/Pivot/Gem: MoveGem", show);
 		Do("wait 1.1");
 		Assert.Equal(gems - 1, Count(course, "Gems(Clone)/Model/Pivot/Gem"));
+		// A picked-up diamond's count goes to the HUD's score label.
+		Globals.diamondCount = 3;
+		UIManager.UpdateDiamonds();
+		Assert.Contains("label UI Root/InGamePanel/Diamonds: 3", Do("show"));
 	}
 
 	[Fact]
@@ -323,6 +327,8 @@ public class GameTests : EngineTest
 		Do("tap 640 300", "wait 2");
 		Assert.Equal(seconds, P.GameSeconds);
 		Assert.Equal(global::Player.PlayerState.OnRock, P.currState);
+		// The touch blocker each button raises drops after half a second, time stopped or not.
+		Assert.False(GameObject.Find("UI Root/MultitouchCheck").GetComponent<BoxCollider>().enabled);
 
 		Do("click UIManager ControlSetting", "click UIManager OnButtonMove");
 		show = Do("show");
@@ -334,18 +340,29 @@ public class GameTests : EngineTest
 		Assert.Equal(1f, Time.timeScale);
 		Assert.NotNull(GameObject.Find("InGamePanel/RightTilt"));
 
-		// With buttons (NoTilt 1) a held button moves the rock under the player; the right one only
-		// at its first step, since the left one's release branch clears it each frame.
+		// With buttons (NoTilt 1) a held button moves the rock under the player, faster the longer
+		// it is held, and the rock stops when it is let go.
 		Do("hold 200 150 1");
 		Assert.InRange(Rocks[0].transform.position.x, -7f, -2f);
 		float x = Rocks[0].transform.position.x;
 		Do("hold 1060 150 1");
-		Assert.InRange(Rocks[0].transform.position.x - x, 0.2f, 0.4f);
+		Assert.InRange(Rocks[0].transform.position.x - x, 5f, 14f);
+		x = Rocks[0].transform.position.x;
+		Do("wait 0.5");
+		Assert.Equal(x, Rocks[0].transform.position.x);
 
 		Do("key Escape");
 		Assert.Contains("animator UI Root/PausePage: PausePanelAnim", Do("show"));
 		Assert.True(UIManager.Instance.isPaused);
-		Do("click UIManager Home");
+		// Replay from the pause page starts the level again with time running.
+		Do("click UIManager Replay");
+		for (int i = 0; i < 600 && Application.loadedLevel != 2; i++) game.Frame();
+		for (int i = 0; i < 600 && Application.loadedLevel != 3; i++) game.Frame();
+		Do("wait 0.2", "click UIManager TapToPlay", "wait 1");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.InRange(P.GameSeconds, 0.9f, 1.5f);
+
+		Do("key Escape", "click UIManager Home");
 		for (int i = 0; i < 600 && Application.loadedLevel != 1; i++) game.Frame();
 		Assert.StartsWith("scene 1 (MenuPage)", Do("show"));
 		Assert.Equal(1f, Time.timeScale);

@@ -135,6 +135,7 @@ public class HazardTests : EngineTest
 		}
 		Assert.NotNull(bomb);
 		Assert.True(spill.GetComponent<Animation>().IsPlaying("Explore"));
+		Assert.True(spillRockBlastControl.isBlasting);
 		Assert.False(bomb.transform.GetChild(0).gameObject.activeSelf);
 		bool knocked = false;
 		for (int i = 0; i < 160 && bomb.activeSelf; i++)
@@ -157,5 +158,6 @@ public class HazardTests : EngineTest
 			knocked |= P.playerAnim.GetBool("backFall");
 		}
 		Assert.False(knocked);
+		Assert.False(spillRockBlastControl.isBlasting);
 	}
 }

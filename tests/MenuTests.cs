@@ -291,6 +291,15 @@ public class MenuTests : EngineTest
 		show = Do("click MenuPageScript Market", "click MarketPageScript UnlockAllLevels", "show");
 		Assert.DoesNotContain("/Lock", show);
 		Assert.Contains("label Levels/Page4/Level50/Number: 50", show);
+
+		// Levels 41 to 50 show their own star times and cells, not those the last level left.
+		show = Do("click MarketPageScript Back", "click MenuPageScript StartGame", "click Levels/Page3/Level39/Button Clicked", "show");
+		Assert.Contains("Cells/Cell10", show);
+		show = Do("click levelInfo Cancel", "click Levels/Page3/Level41/Button Clicked", "show");
+		Assert.Contains("label levelInfo/Unlocked/Star3Time: 3:00", show);
+		Assert.Contains("label levelInfo/Unlocked/Star2Time: 3:20", show);
+		Assert.Contains("label levelInfo/Unlocked/Star1Time: 3:40", show);
+		Assert.DoesNotContain("Cells/Cell10", show);
 	}
 
 	/// <summary>Vectors equal within a distance.</summary>

@@ -416,7 +416,8 @@ namespace UnityEngine
 			GameObject go = obj as GameObject;
 			if (go == null)
 			{
-				Component c = (Component)obj;
+				Component c = obj as Component;
+				if (c == null) { obj.destroyed = true; return; }
 				MonoBehaviour b = c as MonoBehaviour;
 				if (b != null && b.onEnableCalled) { b.onEnableCalled = false; Call(b, "OnDisable"); }
 				if (b != null && b.awoken) Call(b, "OnDestroy");

@@ -38,6 +38,7 @@ namespace UnityEngine
 
 		public static float time { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
+		public static float unscaledDeltaTime { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
 		internal static bool inFixedStep;
 
@@ -52,6 +53,7 @@ namespace UnityEngine
 		internal static void BeginFrame(float dt)
 		{
 			realtimeSinceStartup += dt;
+			unscaledDeltaTime = dt;
 			frameDelta = dt * timeScaleValue;
 			time += frameDelta;
 		}
@@ -177,7 +179,7 @@ namespace UnityEngine
 		public static float volume = 1f;
 	}
 
-	public class Texture { }
+	public class Texture : Object { }
 
 	public class Texture2D : Texture
 	{
