@@ -139,7 +139,7 @@ public class ObjectPool : MonoBehaviour{
 			
             // selectedLvl must be a valid index into rockPrefabs. 100 jump rocks are built for
             // every level.
-            GameObject rock = Instantiate (rockPrefabs[selectedLvl], inactivePool.position, Quaternion.identity) as GameObject;
+            GameObject rock = Instantiate (rockPrefabs[selectedLvl], inactivePool.position, Quaternion.identity);
             rock.SetActive(false);
             rock.transform.parent = inactivePool;
             rocksList.Add(rock);
@@ -159,7 +159,7 @@ public class ObjectPool : MonoBehaviour{
             // Integer Random.Range excludes its upper bound, so the divisor is 1..Length and the
             // index always falls in 0..Length-1. Example: Length 3, divisor 2, i 5 gives index 1.
             // A divisor of 1 always gives index 0.
-            GameObject gems = Instantiate(gemsPrefab[(i%Random.Range(1, gemsPrefab.Length+1))], inactiveGems.position, Quaternion.Euler(0f,-90f,0f)) as GameObject;
+            GameObject gems = Instantiate(gemsPrefab[(i%Random.Range(1, gemsPrefab.Length+1))], inactiveGems.position, Quaternion.Euler(0f,-90f,0f));
             gems.SetActive(false);
             gems.transform.parent = inactiveGems;
             gemsList.Add(gems);
@@ -168,7 +168,7 @@ public class ObjectPool : MonoBehaviour{
         // Snake rocks, 10 of them, only for levels 14–16, 28, 31, 33, 35, 38 and 40.
         if ((selectedLvl >= 14 && selectedLvl <= 16) || selectedLvl == 28 || selectedLvl == 31 || selectedLvl == 33 || selectedLvl == 35 || selectedLvl == 38 || selectedLvl == 40 ) {
             for(int i=0; i<10; i++){
-                GameObject SnakeRock = Instantiate(snakeRockPrefab[(i%Random.Range(1, snakeRockPrefab.Length+1))], inactiveObstacles.position, Quaternion.identity) as GameObject;
+                GameObject SnakeRock = Instantiate(snakeRockPrefab[(i%Random.Range(1, snakeRockPrefab.Length+1))], inactiveObstacles.position, Quaternion.identity);
                 SnakeRock.SetActive(false);
                 SnakeRock.transform.parent = inactiveObstacles;
                 snakeRockList.Add(SnakeRock);
@@ -180,7 +180,7 @@ public class ObjectPool : MonoBehaviour{
             // The counter starts at 1, so this builds 24 walls, all from wallRockPrefab[1]. The
             // array needs at least two entries.
             for(int i=1; i<25; i++){
-                GameObject WallRock = Instantiate(wallRockPrefab[1], inactiveObstacles.position, Quaternion.identity) as GameObject;
+                GameObject WallRock = Instantiate(wallRockPrefab[1], inactiveObstacles.position, Quaternion.identity);
                 WallRock.SetActive(false);
                 WallRock.transform.parent = inactiveObstacles;
                 wallRockList.Add(WallRock);
@@ -189,7 +189,7 @@ public class ObjectPool : MonoBehaviour{
         }
         if ((selectedLvl >= 11 && selectedLvl <= 13) || selectedLvl == 27 || selectedLvl == 29 || selectedLvl == 30 || selectedLvl == 32 || selectedLvl == 35) {
             for(int i=0; i<25; i++){
-                GameObject Axe = Instantiate(axePrefab[(i%Random.Range(1, axePrefab.Length+1))], inactiveObstacles.position, Quaternion.identity) as GameObject;
+                GameObject Axe = Instantiate(axePrefab[(i%Random.Range(1, axePrefab.Length+1))], inactiveObstacles.position, Quaternion.identity);
                 Axe.SetActive(false);
                 Axe.transform.parent = inactiveObstacles;
                 axeList.Add(Axe);
@@ -200,7 +200,7 @@ public class ObjectPool : MonoBehaviour{
         if ((selectedLvl >= 20 && selectedLvl<= 22) || selectedLvl == 31 || selectedLvl == 34 || selectedLvl == 37 || selectedLvl == 39) {
             for (int i = 0; i < 25; i++)
             {
-                GameObject FireRock = Instantiate(FireRockPrefab[(i%Random.Range(1, FireRockPrefab.Length+1))], inactiveObstacles.position, Quaternion.identity) as GameObject;
+                GameObject FireRock = Instantiate(FireRockPrefab[(i%Random.Range(1, FireRockPrefab.Length+1))], inactiveObstacles.position, Quaternion.identity);
                 FireRock.SetActive(false);
                 FireRock.transform.parent = inactiveObstacles;
                 FireRockList.Add(FireRock);
@@ -209,7 +209,7 @@ public class ObjectPool : MonoBehaviour{
         if((selectedLvl >= 23 && selectedLvl <=25) || selectedLvl == 29 || selectedLvl == 32 || selectedLvl == 36 || selectedLvl == 37 || selectedLvl == 40){
             for(int i=0; i<12; i++){
 
-                GameObject spillrock = Instantiate(spillRockPrefab[(i%Random.Range(1, spillRockPrefab.Length+1))], inactiveObstacles.position, Quaternion.identity) as GameObject;
+                GameObject spillrock = Instantiate(spillRockPrefab[(i%Random.Range(1, spillRockPrefab.Length+1))], inactiveObstacles.position, Quaternion.identity);
                 spillrock.SetActive(false);
                 spillrock.transform.parent = inactiveObstacles;
                 spillRockList.Add(spillrock);
@@ -222,7 +222,7 @@ public class ObjectPool : MonoBehaviour{
         if ((selectedLvl >= 23 && selectedLvl <= 25) || selectedLvl == 29 || selectedLvl == 32 || selectedLvl == 36 || selectedLvl == 37 || selectedLvl == 39 || selectedLvl == 40) {
           for(int i=0; i<=60; i++){
 
-              GameObject bomb = Instantiate(BombPrefab[0],inactiveBombs.position, Quaternion.identity)as GameObject;
+              GameObject bomb = Instantiate(BombPrefab[0],inactiveBombs.position, Quaternion.identity);
               bomb.SetActive(false);
               bomb.transform.parent = inactiveBombs;
               bombList.Add(bomb);
@@ -232,7 +232,7 @@ public class ObjectPool : MonoBehaviour{
          if(selectedLvl == 6 || selectedLvl == 9 || selectedLvl == 10 || selectedLvl == 28 || selectedLvl == 30 || selectedLvl == 39){
              // The <= bound gives 21 scorpions.
              for(int i=0; i<=20; i++) {
-                 GameObject scorpion = Instantiate(scorpionPrefab[(i%Random.Range(1,scorpionPrefab.Length+1))],inactiveObstacles.position,Quaternion.identity)as GameObject;
+                 GameObject scorpion = Instantiate(scorpionPrefab[(i%Random.Range(1,scorpionPrefab.Length+1))],inactiveObstacles.position,Quaternion.identity);
                  scorpion.SetActive(false);
                  scorpion.transform.parent = inactiveObstacles;
                  scorpionList.Add(scorpion);
