@@ -220,8 +220,7 @@ public class LevelGenerator : MonoBehaviour
     {
         for (int i = 0; i < oCount; i++)
         {
-            int Oposition = Random.Range(3, 25);
-            OList.Add(Oposition);
+            OList.Add(Random.Range(3, 25));
         }
 
 
@@ -230,8 +229,7 @@ public class LevelGenerator : MonoBehaviour
     {
         for (int i = 0; i < gCount; i++)
         {
-            int Gposition = Random.Range(3, 25);
-            GemsList.Add(Gposition);
+            GemsList.Add(Random.Range(3, 25));
         }
 
 
@@ -870,8 +868,7 @@ public class LevelGenerator : MonoBehaviour
                 {
                     // Random.Range(1, 3) yields 1 or 2, picking MoveX or LoopingSquare in
                     // setObstacleBehaviour.
-                    int randomObstacle = Random.Range(1, 3);
-                    setObstacleBehaviour(obstacle, randomObstacle);
+                    setObstacleBehaviour(obstacle, Random.Range(1, 3));
                 }
 
                 return obstacle;
@@ -903,12 +900,10 @@ public class LevelGenerator : MonoBehaviour
     /// </summary>
     GameObject GetGemsBasedOnRule(int rule)
     {
-        GameObject gem;
         switch (rule)
         {
             case 1:
-                gem = poolScript.GetRockObjectFromPool("gems");
-                return gem;
+                return poolScript.GetRockObjectFromPool("gems");
                 
             default:
                 return null;

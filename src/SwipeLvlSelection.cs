@@ -63,8 +63,7 @@ public class SwipeLvlSelection : MonoBehaviour
 			};
 		}
 		if (Input.GetMouseButtonUp (0)) {
-			Vector2 temp = new Vector3 (0, Input.mousePosition.y, 0) - new Vector3 (0, startPos.y, 0);
-			float verticalSwipe = (temp).magnitude;
+			float verticalSwipe = (new Vector3 (0, Input.mousePosition.y, 0) - new Vector3 (0, startPos.y, 0)).magnitude;
 	
 			if (verticalSwipe > minSwipeDistY) {
 				

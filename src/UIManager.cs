@@ -576,8 +576,7 @@ public class UIManager : MonoBehaviour
 		{
 			        		// The divisor is 4.4 even though the countdown length is 4, so a full
 			        		// 4 seconds left fills only about 91% of the image (4 / 4.4 ≈ 0.909).
-			        		float percentage = (float)saveTimeLeft / 4.4f;
-			        		CountDownTimer.fillAmount =  percentage;
+			        		CountDownTimer.fillAmount = (float)saveTimeLeft / 4.4f;
 		}
 		public void StopSaveMeTimer()
 		{
@@ -999,8 +998,7 @@ public class UIManager : MonoBehaviour
 			        timeLeftToBal.gameObject.SetActive(true);
 			        // Uses the same 4.4 divisor as the save-me ring, so a value of 4.4 gives a
 			        // full bar.
-			        float percentage = (float)timeLeft / 4.4f;
-			        timeLeftToBal.fillAmount =  percentage;
+			        timeLeftToBal.fillAmount = (float)timeLeft / 4.4f;
 			    }
 			    
 			    public void StopTimer()
