@@ -705,9 +705,7 @@ public class UIManager : MonoBehaviour
 				}	
 				else if(PlayerController.instance.collectedGems >=lifePrice)
 				{
-					// This deducts a literal 50, not lifePrice. Both values are equal only as long
-					// as lifePrice stays at 50.
-					PlayerController.instance.collectedGems -= 50;
+					PlayerController.instance.collectedGems -= lifePrice;
 					saveLefe();
 				}
 				else if(PlayerPrefs.GetInt("TotalGems") + PlayerController.instance.collectedGems >= lifePrice)
