@@ -15,7 +15,7 @@ public class LevelGenerator : MonoBehaviour
     private int setCount;               //set Number
     private int obstaclesCount;         //number of obstacles in the set
     private int wallRocksCount;
-     private List<int> OList = new List<int>(); //position of obstacles
+     private List<int> ObstaclesList = new List<int>(); //position of obstacles
      private List<int> GemsList = new List<int>();   //position of gems
     public int levelNumber;
     public int selectedLvl;
@@ -31,7 +31,7 @@ public class LevelGenerator : MonoBehaviour
     private int rand;
     private int randomObstacle;
      private int obstacleCount;
-    private bool isststicRock;
+    private bool isFirstRockStatic;
     private bool oneTimeObstacleCountl;
     public List<GameObject> SpawnedRockList = new List<GameObject>();
     private GameObject currentRock;
@@ -60,7 +60,7 @@ public class LevelGenerator : MonoBehaviour
         // set.
         instance = this;
         oneTimeObstacleCountl = false;
-        isststicRock = false;
+        isFirstRockStatic = false;
         // PlayerPrefs.GetInt returns 0 for a missing key, which leads to rule 0 and the "else"
         // level counts.
         levelNumber = PlayerPrefs.GetInt("LevelNumber");
@@ -220,7 +220,7 @@ public class LevelGenerator : MonoBehaviour
     {
         for (int i = 0; i < oCount; i++)
         {
-            OList.Add(Random.Range(3, 25));
+            ObstaclesList.Add(Random.Range(3, 25));
         }
 
 
@@ -418,16 +418,16 @@ public class LevelGenerator : MonoBehaviour
                     oneTimeObstacleCountl = true;
                 }
                 
-                // OList holds values 3..24, so the match at i == value - 2 places obstacles after
-                // static rocks with index 1..22. Sets with few static rocks, such as 1 to 3 in
+                // ObstaclesList holds values 3..24, so the match at i == value - 2 places obstacles
+                // after static rocks with index 1..22. Sets with few static rocks, such as 1 to 3 in
                 // sets 3 to 6, only match the small values.
-                for (int r = 0; r < OList.Count; r++)
+                for (int r = 0; r < ObstaclesList.Count; r++)
                 {
-                    if (i == OList[r] - 2)
+                    if (i == ObstaclesList[r] - 2)
                     {
                         GenerateObstacle();
-                        // The break keeps duplicate entries in OList from producing two obstacles
-                        // at one rock.
+                        // The break keeps duplicate entries in ObstaclesList from producing two
+                        // obstacles at one rock.
                         break;
                     }
                 }
@@ -515,13 +515,13 @@ public class LevelGenerator : MonoBehaviour
         rock.transform.localPosition = new Vector3(0, -0.5f, prevDistance + 4);
         prevDistance = rock.transform.localPosition.z;
     }
-    void GenereateGems(GameObject gemPos)
+    void GenereateGems(GameObject rock)
     {
         GameObject gem = GetGemsBasedOnRule(1);
         gem.transform.parent = levelHolder;
         // The gem floats at height 2.18 and sits 2 units before its rock, halfway back toward the
         // previous rock, which lies 4 behind.
-        gem.transform.localPosition = new Vector3(gemPos.transform.localPosition.x, 2.18f, gemPos.transform.localPosition.z-2);
+        gem.transform.localPosition = new Vector3(rock.transform.localPosition.x, 2.18f, rock.transform.localPosition.z-2);
        
       
     }
@@ -1092,10 +1092,10 @@ public class LevelGenerator : MonoBehaviour
         rockBehaviour = rock.GetComponent<RockBehaviour>();  //set behaiour when calling
         // The very first rock this component ever configures is made stationary regardless of
         // rule, and the flag is never cleared. That first rock is the first static rock of set 1.
-        if (!isststicRock)
+        if (!isFirstRockStatic)
         {
             rockBehaviour.cuurMovement = RockBase.Movement.None;
-            isststicRock = true;
+            isFirstRockStatic = true;
 
         }
         else

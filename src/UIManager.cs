@@ -104,14 +104,14 @@ public class UIManager : MonoBehaviour
 		bool saveMeCoundDown;
 		bool isDirectBuy;
 		bool oneTimeShowAds;
-		bool oneTime;
+		bool oneTimeClearSound;
 		int lifePrice ;
 		float curTime;
 		float SaveMeTimer;
 		/// <summary>
 		/// Length in seconds of the save-me countdown; curTime runs from zero up to this value.
 		/// </summary>
-		float timeToBalanceFrSave=4f;
+		float saveMeTimeLimit=4f;
 		float MultiTouchDelay_1;
 		int selectedLvl;
 		public int currentRockNumber;
@@ -527,24 +527,24 @@ public class UIManager : MonoBehaviour
 					// above 4, which is about 8.3 seconds at 60 fps. The countdown therefore
 					// depends on frame rate.
 					curTime += 0.024f / 3;
-					startSaveMeTimer (timeToBalanceFrSave - curTime);
+					startSaveMeTimer (saveMeTimeLimit - curTime);
 					// When time runs out this counts as declining, and it goes through the same
 					// path as the cancel button, including its analytics event.
-					if (curTime > timeToBalanceFrSave) {
+					if (curTime > saveMeTimeLimit) {
 										StopSaveMeTimer ();
 					}
 				}
 			}
 			
-			// This runs on every frame after a clear. oneTime and oneTimeShowAds stop the sound
-			// and the ad from repeating, while the labels and the animator bool are set again each
+			// This runs on every frame after a clear. oneTimeClearSound and oneTimeShowAds stop the
+			// sound and the ad from repeating, while the labels and the animator bool are set again each
 			// frame.
 			if(PlayerController.instance.isLvlCleared)
 			{		
-				if(PlayerPrefs.GetInt("Play_Sound")==0 && !oneTime)
+				if(PlayerPrefs.GetInt("Play_Sound")==0 && !oneTimeClearSound)
 				{
 				IngameSoundManager.instance.LevelClearedSound();
-				oneTime = true;
+				oneTimeClearSound = true;
 				}
 			LvlClearCoinsLbl.text = ""+PlayerPrefs.GetInt("TotalGems");
 		   LvlClearAnim.SetBool("LvlClearedAnim",true);
