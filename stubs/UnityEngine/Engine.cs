@@ -536,8 +536,6 @@ namespace UnityEngine
 			return copy;
 		}
 
-		static readonly FieldInfo[] noFields = new FieldInfo[0];
-
 		static IEnumerable<FieldInfo> CopiedFields(Type type)
 		{
 			for (Type t = type; t != null && t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour); t = t.BaseType)

@@ -12,7 +12,7 @@ namespace UnityEngine
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 
 		/// <summary>Boxes this close count as touching, so a body resting on a box keeps its contact.</summary>
-		const float Touch = 1e-3f;
+		const float ContactGap = 1e-3f;
 
 		class Box
 		{
@@ -149,7 +149,7 @@ namespace UnityEngine
 				}
 				foreach (Box b in boxes)
 				{
-					if (b.body == body || b.collider.isTrigger || b.max.y <= min.y + Touch || b.min.y >= max.y) continue;
+					if (b.body == body || b.collider.isTrigger || b.max.y <= min.y + ContactGap || b.min.y >= max.y) continue;
 					bool inX = min.x < b.max.x && max.x > b.min.x, inZ = min.z < b.max.z && max.z > b.min.z;
 					Vector3 before = delta;
 					if (inX && inZ)
@@ -179,7 +179,7 @@ namespace UnityEngine
 					{
 						if (b.body == body || b.collider.isTrigger) continue;
 						bool under = min.x + delta.x < b.max.x && max.x + delta.x > b.min.x && min.z + delta.z < b.max.z && max.z + delta.z > b.min.z;
-						if (under && b.max.y <= min.y + Touch && b.max.y > min.y + delta.y) top = Mathf.Max(top, b.max.y);
+						if (under && b.max.y <= min.y + ContactGap && b.max.y > min.y + delta.y) top = Mathf.Max(top, b.max.y);
 					}
 					if (top > float.NegativeInfinity)
 					{
@@ -199,9 +199,9 @@ namespace UnityEngine
 
 		static bool Overlap(Box a, Box b)
 		{
-			return a.min.x <= b.max.x + Touch && b.min.x <= a.max.x + Touch
-				&& a.min.y <= b.max.y + Touch && b.min.y <= a.max.y + Touch
-				&& a.min.z <= b.max.z + Touch && b.min.z <= a.max.z + Touch;
+			return a.min.x <= b.max.x + ContactGap && b.min.x <= a.max.x + ContactGap
+				&& a.min.y <= b.max.y + ContactGap && b.min.y <= a.max.y + ContactGap
+				&& a.min.z <= b.max.z + ContactGap && b.min.z <= a.max.z + ContactGap;
 		}
 
 		/// <summary>
@@ -217,7 +217,7 @@ namespace UnityEngine
 			for (int i = 0; i < boxes.Count; i++)
 			{
 				Box a = boxes[i];
-				for (int j = i + 1; j < boxes.Count && boxes[j].min.x <= a.max.x + Touch; j++)
+				for (int j = i + 1; j < boxes.Count && boxes[j].min.x <= a.max.x + ContactGap; j++)
 				{
 					Box b = boxes[j];
 					if (a.collider.gameObject == b.collider.gameObject || (a.body != null && a.body == b.body)) continue;

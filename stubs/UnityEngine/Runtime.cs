@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's static services: Application (scenes by build index or name),
-// Time, PlayerPrefs (kept in a file), Input (set by the host each frame), Screen, Debug (the player
-// log), Handheld and AudioListener.
+// Time, PlayerPrefs (kept in a file), Screen, Debug (the player log), Handheld and AudioListener.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -79,8 +79,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				Vector3 s = localScale;
-				return parentTransform == null ? s : Vector3.Scale(parentTransform.lossyScale, s);
+				return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 			}
 		}
 
