@@ -60,16 +60,16 @@ public static class GameScene
 		Add<SoundsManager>(sounds, m => m.dieSound = Add<AudioSource>(sounds));
 
 		GameObject pool = Obj("PoolManager", null);
-		GameObject[] rock = new GameObject[51];
-		rock[0] = RockTemplate("Rock", prefabs);
-		for (int i = 1; i < rock.Length; i++) rock[i] = rock[0];
+		GameObject[] rocks = new GameObject[51];
+		rocks[0] = RockTemplate("Rock", prefabs);
+		for (int i = 1; i < rocks.Length; i++) rocks[i] = rocks[0];
 		Add<ObjectPool>(pool, p =>
 		{
 			Set(p, "inactivePool", Obj("inactivePool", pool).transform);
 			Set(p, "inactiveObstacles", Obj("inactiveObstacles", pool).transform);
 			Set(p, "inactiveGems", Obj("inactiveGems", pool).transform);
 			Set(p, "inactiveBombs", Obj("inactiveBombs", null).transform);
-			Set(p, "rockPrefabs", rock);
+			Set(p, "rockPrefabs", rocks);
 			Set(p, "checkPoint", CheckPoint(prefabs));
 			Set(p, "gemsPrefab", new[] { Gem(prefabs) });
 			Set(p, "scorpionPrefab", HazardPrefabs.Scorpions(prefabs));

@@ -31,8 +31,7 @@ public static class MenuScenes
 	/// </summary>
 	public static void BuildMenuPage()
 	{
-		GameObject camObj = Obj("UICamera", null, 0f, 0f, -10f);
-		Camera uiCamera = Add<Camera>(camObj, c => c.orthographicSize = Screen.height / 2f);
+		Camera uiCamera = Add<Camera>(Obj("UICamera", null, 0f, 0f, -10f), c => c.orthographicSize = Screen.height / 2f);
 		GameObject swipeArea = Obj("SwipeArea", null);
 		swipeArea.tag = "key";
 		Add<BoxCollider>(swipeArea, b => b.size = new Vector3(Screen.width, Screen.height, 1f));

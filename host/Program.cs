@@ -56,19 +56,19 @@ public class HostGame
 	/// <summary>Runs one command line and returns what it prints.</summary>
 	public string Execute(string line)
 	{
-		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0 || w[0].StartsWith("#")) return "";
+		string[] words = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) return "";
 		try
 		{
-			switch (w[0])
+			switch (words[0])
 			{
-			case "wait": Wait(F(w[1])); return "";
-			case "click": return Click(w[1], w[2]);
-			case "key": return Key(w[1]);
-			case "tap": Tap(F(w[1]), F(w[2])); return "";
-			case "swipe": Swipe(F(w[1]), F(w[2]), F(w[3]), F(w[4])); return "";
-			case "hold": Hold(F(w[1]), F(w[2]), F(w[3])); return "";
-			case "tilt": Input.acceleration = new Vector3(F(w[1]), 0f, 0f); return "";
+			case "wait": Wait(ParseFloat(words[1])); return "";
+			case "click": return Click(words[1], words[2]);
+			case "key": return Key(words[1]);
+			case "tap": Tap(ParseFloat(words[1]), ParseFloat(words[2])); return "";
+			case "swipe": Swipe(ParseFloat(words[1]), ParseFloat(words[2]), ParseFloat(words[3]), ParseFloat(words[4])); return "";
+			case "hold": Hold(ParseFloat(words[1]), ParseFloat(words[2]), ParseFloat(words[3])); return "";
+			case "tilt": Input.acceleration = new Vector3(ParseFloat(words[1]), 0f, 0f); return "";
 			case "show": return Show();
 			case "quit": Quit = true; return "";
 			}
@@ -77,10 +77,10 @@ public class HostGame
 		{
 			return "bad arguments: " + line.Trim() + "\n";
 		}
-		return "unknown command: " + w[0] + "\n";
+		return "unknown command: " + words[0] + "\n";
 	}
 
-	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+	static float ParseFloat(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	/// <summary>What an NGUI button's onClick does: calls the public method on a component of the active object.</summary>
 	public string Click(string objectName, string method)

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class SceneKit
 {
-	/// <summary>A new object under parent (or at the root), at local position pos.</summary>
+	/// <summary>A new object under parent (or at the root), at local position x, y, z.</summary>
 	public static GameObject Obj(string name, GameObject parent, float x = 0f, float y = 0f, float z = 0f)
 	{
 		GameObject go = new GameObject(name);
