@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 8 to 20 (the course, jumping, balancing, moving rocks, gems, the timer, save me, pause, the
-/// level clear, sounds, the tutorial and the rock destroyer) through the host's GameScene and its
+/// Play (the course, jumping, balancing, moving rocks, gems, the timer, save me, pause,
+/// the level clear, sounds, the tutorial and the rock destroyer) through the host's GameScene and its
 /// commands, then the rules they rest on.
 /// </summary>
 public class GameTests : EngineTest
@@ -14,7 +14,7 @@ public class GameTests : EngineTest
 
 	static PlayerController P { get { return PlayerController.instance; } }
 	static List<GameObject> Rocks { get { return LevelGenerator.instance.SpawnedRockList; } }
-	static Transform Player { get { return P.transform; } }
+	static Transform PlayerTransform { get { return P.transform; } }
 
 	/// <summary>Opens GameScene at a level (prefs name=value first), then closes its start screen.</summary>
 	void Level(int level, params string[] prefs)
@@ -38,9 +38,9 @@ public class GameTests : EngineTest
 	/// <summary>Tilts a little until the player stands in line with x, as a user watching the screen does.</summary>
 	void Steer(float x)
 	{
-		for (int i = 0; i < 600 && Mathf.Abs(Player.position.x - x) > 0.08f; i++)
+		for (int i = 0; i < 600 && Mathf.Abs(PlayerTransform.position.x - x) > 0.08f; i++)
 		{
-			Do(Player.position.x < x ? "tilt 0.03" : "tilt -0.03");
+			Do(PlayerTransform.position.x < x ? "tilt 0.03" : "tilt -0.03");
 			game.Frame();
 		}
 		Do("tilt 0", "wait 0.2");
@@ -119,15 +119,15 @@ public class GameTests : EngineTest
 		Assert.Contains("label UI Root/InGamePanel/RockNumber: 1/15", Do("show"));
 		Hop(1);
 		Assert.Contains("label UI Root/InGamePanel/RockNumber: 2/15", Do("show"));
-		Assert.Equal("JumpPoint", Player.parent.name);
-		Assert.Same(Rocks[1].transform, Player.parent.parent.parent);
+		Assert.Equal("JumpPoint", PlayerTransform.parent.name);
+		Assert.Same(Rocks[1].transform, PlayerTransform.parent.parent.parent);
 		Assert.Equal(RockBase.Movement.PlayerMovement, Rocks[1].GetComponent<RockBehaviour>().cuurMovement);
 
 		Do("tilt 1", "wait 4");
 		Assert.Equal(7f, Rocks[1].transform.position.x);
 		Do("tilt -1", "wait 6");
 		Assert.Equal(-7f, Rocks[1].transform.position.x);
-		Assert.Equal(-7f, Player.position.x, 0);
+		Assert.Equal(-7f, PlayerTransform.position.x, 0);
 	}
 
 	[Fact]
@@ -137,8 +137,8 @@ public class GameTests : EngineTest
 		Do("tap 640 300", "wait 1.8");
 		Steer(Rocks[1].transform.position.x + 1.3f);
 		Do("tap 640 300", "wait 1.1");
-		Assert.Equal(global::Player.PlayerState.FallOnRock, P.currState);
-		Assert.Equal("UnsafePoint", Player.parent.name);
+		Assert.Equal(Player.PlayerState.FallOnRock, P.currState);
+		Assert.Equal("UnsafePoint", PlayerTransform.parent.name);
 		RockBehaviour rock = Rocks[1].GetComponent<RockBehaviour>();
 		Assert.Equal(RockBase.Movement.RotateZ, rock.cuurMovement);
 
@@ -150,16 +150,16 @@ public class GameTests : EngineTest
 		Do("wait 1");
 		Assert.True(bar.fillAmount < fill - 0.15f);
 		Do("tap 640 300", "wait 0.3");
-		Assert.NotNull(Player.parent);
-		Assert.Equal(global::Player.PlayerState.FallOnRock, P.currState);
+		Assert.NotNull(PlayerTransform.parent);
+		Assert.Equal(Player.PlayerState.FallOnRock, P.currState);
 
 		Do("wait 1.9");
-		Assert.Equal(global::Player.PlayerState.OnRock, P.currState);
+		Assert.Equal(Player.PlayerState.OnRock, P.currState);
 		Assert.Equal(RockBase.Movement.PlayerMovement, rock.cuurMovement);
 		Assert.True(P.playerAnim.GetBool("getUp"));
 		Assert.Null(GameObject.Find("InGamePanel/BalanceBar"));
 		Do("tilt 0", "wait 0.2", "tap 640 300", "wait 0.2");
-		Assert.Null(Player.parent);
+		Assert.Null(PlayerTransform.parent);
 		Assert.True(P.GetComponent<Rigidbody>().velocity.y > 0f);
 	}
 
@@ -254,15 +254,15 @@ public class GameTests : EngineTest
 		Do("click UIManager freeLife", "wait 1");
 		Assert.Equal(2, PlayerPrefs.GetInt("lifes"));
 		Assert.Equal(1f, Time.timeScale);
-		Assert.Equal(global::Player.PlayerState.OnRock, P.currState);
-		Assert.Same(Rocks[0].transform, Player.parent.parent.parent);
+		Assert.Equal(Player.PlayerState.OnRock, P.currState);
+		Assert.Same(Rocks[0].transform, PlayerTransform.parent.parent.parent);
 		Assert.DoesNotContain("SaveMeAnim", Do("show"));
 
 		FallIntoCatcher();
 		int ads = AndroidInterstitialAd.instance.shownCount;
 		Do("click UIManager CancelSaveMe", "wait 1.2");
 		Assert.Contains("animator UI Root/LevelFailed: LevelFailedAnim", Do("show"));
-		Assert.Equal(global::Player.PlayerState.Dead, P.currState);
+		Assert.Equal(Player.PlayerState.Dead, P.currState);
 		Assert.True(P.GetComponent<Camera>() == null && GameObject.Find("FallCamera").GetComponent<Camera>().enabled);
 		Assert.Equal(ads + 1, AndroidInterstitialAd.instance.shownCount);
 		Assert.Equal(2, PlayerPrefs.GetInt("lifes"));
@@ -277,7 +277,7 @@ public class GameTests : EngineTest
 		Assert.Equal(0f, Time.timeScale);
 		Do("click UIManager PayGems", "wait 1");
 		Assert.Equal(10, PlayerPrefs.GetInt("TotalGems"));
-		Assert.Equal(global::Player.PlayerState.OnRock, P.currState);
+		Assert.Equal(Player.PlayerState.OnRock, P.currState);
 
 		P.collectedGems = 50;
 		FallIntoCatcher();
@@ -294,7 +294,7 @@ public class GameTests : EngineTest
 		Do("click UIManager PayGems", "wait 1");
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalGems"));
 		Assert.Equal(0, P.collectedGems);
-		Assert.Equal(global::Player.PlayerState.OnRock, P.currState);
+		Assert.Equal(Player.PlayerState.OnRock, P.currState);
 
 		PlayerPrefs.SetInt("TotalGems", 30);
 		P.collectedGems = 10;
@@ -311,7 +311,7 @@ public class GameTests : EngineTest
 		Assert.DoesNotContain("LevelFailedAnim", Do("show"));
 		Do("wait 1.5");
 		Assert.Contains("animator UI Root/LevelFailed: LevelFailedAnim", Do("show"));
-		Assert.Equal(global::Player.PlayerState.Dead, P.currState);
+		Assert.Equal(Player.PlayerState.Dead, P.currState);
 	}
 
 	[Fact]
@@ -326,7 +326,7 @@ public class GameTests : EngineTest
 		float seconds = P.GameSeconds;
 		Do("tap 640 300", "wait 2");
 		Assert.Equal(seconds, P.GameSeconds);
-		Assert.Equal(global::Player.PlayerState.OnRock, P.currState);
+		Assert.Equal(Player.PlayerState.OnRock, P.currState);
 		// The touch blocker each button raises drops after half a second, time stopped or not.
 		Assert.False(GameObject.Find("UI Root/MultitouchCheck").GetComponent<BoxCollider>().enabled);
 
@@ -419,7 +419,7 @@ public class GameTests : EngineTest
 	{
 		Level(level, prefs);
 		P.GameSeconds = seconds;
-		Player.position = GameObject.Find("Course/CheckPoint(Clone)").transform.position + new Vector3(0f, 0.8f, 0f);
+		PlayerTransform.position = GameObject.Find("Course/CheckPoint(Clone)").transform.position + new Vector3(0f, 0.8f, 0f);
 		Do("wait 3");
 		Assert.True(P.isLvlCleared);
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 12 (hazards) through the host's GameScene and HazardPrefabs, then the rules it rests on: which
+/// The hazards, through the host's GameScene and HazardPrefabs, then the rules they rest on: which
 /// hits only knock the player back and which ask to save him.
 /// </summary>
 public class HazardTests : EngineTest
@@ -112,7 +112,7 @@ public class HazardTests : EngineTest
 		rock2.GetComponent<RockBehaviour>().cuurMovement = RockBase.Movement.None;
 		Put("Axe(Clone)", 0f, 6.2f, 6f);
 		// He jumps so that he reaches the axe, half a second later, as its blade swings through the bottom.
-		for (int i = 0; i < 200 && Mathf.Sin(2f * (Time.time + 0.5f)) * Mathf.Sin(2f * (Time.time + 0.5f + 1f / 60f)) > 0f; i++) game.Frame();
+		for (int i = 0; i < 200 && Mathf.Sin(2f * (Time.time + 0.5f)) * Mathf.Sin(2f * (Time.time + 0.5f + HostGame.FrameTime)) > 0f; i++) game.Frame();
 		Do("tap 640 300", "wait 0.6");
 		Assert.True(P.transform.position.z < rock2.transform.position.z - 1.5f);
 		Do("wait 2.5");

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 7 (the intro, the home menu, its sounds, level selection, level details, starting a
+/// The menus (the intro, the home menu, its sounds, level selection, level details, starting a
 /// level and the market) through the host's commands from scene 0 on, then rules they rest on.
 /// </summary>
 public class MenuTests : EngineTest
@@ -249,7 +249,7 @@ public class MenuTests : EngineTest
 		Assert.Equal(new Vector3(0f, -265f, 0f), GameObject.Find("MarketItems").transform.localPosition, new Near(1f));
 	}
 
-	// ---- rules the jobs rest on ----
+	// ---- rules the menus rest on ----
 
 	[Fact]
 	public void BackKeyClosesOneScreenAPress()

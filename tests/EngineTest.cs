@@ -31,7 +31,7 @@ public abstract class EngineTest : IDisposable
 	/// <summary>Runs frames of 1/60 s for that many seconds.</summary>
 	protected static void Run(float seconds)
 	{
-		for (int i = 0; i < (int)Math.Round(seconds * 60f); i++) Engine.Frame(1f / 60f);
+		for (int i = 0; i < (int)Math.Round(seconds * 60f); i++) Engine.Frame(HostGame.FrameTime);
 	}
 
 	/// <summary>Makes objects as a scene does: their scripts wake once build returns.</summary>
